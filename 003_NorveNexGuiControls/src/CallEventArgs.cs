@@ -1,0 +1,29 @@
+using System;
+using System.Windows.Forms;
+using jabber.protocol.client;
+
+namespace NorveNex.GuiControls
+{
+    /// <summary>
+    /// Both values are set only in the constructor and have no setters, so event handlers cannot
+    /// replace them.
+    /// </summary>
+    public class CallEventArgs : EventArgs
+    {
+        DialogResult frmresult;
+        Message Mssage;
+        public CallEventArgs(Message Message1, DialogResult frmrst)
+        {
+            this.Mssage = Message1;
+            this.frmresult = frmrst;
+        }
+        public DialogResult FrmResult
+        {
+            get { return this.frmresult; }
+        }
+        public Message msg
+        {
+            get { return this.Mssage; }
+        }
+    }
+}
