@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using jabber.protocol.client;
+using Message = jabber.protocol.client.Message;
 
 namespace NorveNex.GuiControls
 {

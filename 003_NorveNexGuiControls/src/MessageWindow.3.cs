@@ -731,7 +731,7 @@ public void Language_Select(string Language, int index)
                     button5.BackgroundImage = XmppImages.m_normal;
                     button4.Cursor = Cursors.Default;
                     button4.BackgroundImage = XmppImages.f_active;
-                    strFemaleMale = "male";
+                    strFemaleMale = "female";
                 }
                 else
                 {
@@ -761,10 +761,10 @@ public void Language_Select(string Language, int index)
                     button13.Cursor = Cursors.Default;
                     button13.BackgroundImage = XmppImages.f_normal;
                     button4.Cursor = Cursors.Default;
-                    button4.BackgroundImage = XmppImages.m_active;
+                    button4.BackgroundImage = XmppImages.f_normal;
                     button5.Cursor = Cursors.Default;
-                    button5.BackgroundImage = XmppImages.f_normal;
-                    strFemaleMale = "female";
+                    button5.BackgroundImage = XmppImages.m_active;
+                    strFemaleMale = "male";
                 }
                 else
                 {
@@ -773,9 +773,9 @@ public void Language_Select(string Language, int index)
                     button13.Cursor = Cursors.Default;
                     button13.BackgroundImage = XmppImages.f_active;
                     button4.Cursor = Cursors.Default;
-                    button4.BackgroundImage = XmppImages.m_normal;
+                    button4.BackgroundImage = XmppImages.f_active;
                     button5.Cursor = Cursors.Default;
-                    button5.BackgroundImage = XmppImages.f_active;
+                    button5.BackgroundImage = XmppImages.m_normal;
                     strFemaleMale = "female";
                 }
             }

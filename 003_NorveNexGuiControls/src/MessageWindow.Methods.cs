@@ -384,6 +384,7 @@ namespace NorveNex.GuiControls
         protected override void OnLoad(EventArgs e)
         {
             base.OnLoad(e);
+            AddButton("Compact view", AboutClick);
         }
 
         private void AboutClick(Object sender, EventArgs e)
@@ -597,7 +598,7 @@ namespace NorveNex.GuiControls
                     button12.BackgroundImage = Base.XmppImages.m_active;
                     button13.Cursor = Cursors.Default;
                     button13.BackgroundImage = Base.XmppImages.f_normal;
-                    strFemaleMale = "female";
+                    strFemaleMale = "male";
                 }
             }
             catch (Exception)
@@ -621,7 +622,7 @@ namespace NorveNex.GuiControls
                     button12.BackgroundImage = Base.XmppImages.m_normal;
                     button13.Cursor = Cursors.Default;
                     button13.BackgroundImage = Base.XmppImages.f_active;
-                    strFemaleMale = "male";
+                    strFemaleMale = "female";
                 }
                 else
                 {

@@ -331,11 +331,10 @@ namespace NorveNex.GuiControls
             try
             {
                 
-                    // The device name and index go both to the Preferences XML and to AppSettings.
+                    // The device name and index go to the Preferences XML. AppSettings is read-only
+                    // at run time, so they are not written there.
                     objPref.SetXmlContents("TurnOnMic", comboTurnMicOn.SelectedItem.ToString());
                     objPref.SetXmlContents("TurnOnMic_index", comboTurnMicOn.SelectedIndex.ToString());
-                    ConfigurationSettings.AppSettings["CaptureDevice"] = comboTurnMicOn.SelectedItem.ToString();
-                    ConfigurationSettings.AppSettings["CaptureDevice_index"] = comboTurnMicOn.SelectedIndex.ToString();
 
                     objPref.SetXmlContents("Lang", comboSourceLang.SelectedItem.ToString());
                     objPref.SetXmlContents("Lang_index", comboSourceLang.SelectedIndex.ToString());
@@ -343,9 +342,6 @@ namespace NorveNex.GuiControls
                     // Saved in lowercase ("true" or "false") because PreferencesWindow_Load
                     // compares it with "true".
                     objPref.SetXmlContents("LangAutoDetect", radioButton1.Checked.ToString().ToLower());
-
-                    ConfigurationSettings.AppSettings["Language"] = comboSourceLang.SelectedText;
-                    ConfigurationSettings.AppSettings["Lang_index"] = comboSourceLang.SelectedIndex.ToString();
 
                     // Sends RF_ActivePage to the main window of the first process found with this
                     // process's name. The receiver must handle that message number.

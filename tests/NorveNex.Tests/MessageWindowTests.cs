@@ -1,0 +1,125 @@
+using System.Windows.Forms;
+using jabber;
+using NorveNex.Base;
+using NorveNex.GuiControls;
+using Xunit;
+
+namespace NorveNex.Tests
+{
+    public class MessageWindowTests : ChatWindow
+    {
+        private static readonly JID Alice = new JID("alice@chatserver.example");
+
+        public MessageWindowTests()
+        {
+            OpenWindow("alice", "chatserver.example", "bob@chatserver.example");
+        }
+
+        [Fact]
+        public void EnterSendsTheTypedMessage()
+        {
+            Type("Hello Bob");
+            Assert.Equal("Hello Bob", WaitAtBob("Hello").Body);
+            Assert.Equal("", Find<TextBox>("OutgoingTextBox").Text);
+            Assert.Contains("Hello Bob", window.originalMessage);
+            Assert.Contains("Hello Bob", window.allChatStr);
+        }
+
+        [Fact]
+        public void PeerMessageLandsInTheChatAndClearEmptiesIt()
+        {
+            FromPeer(Alice, "How are you?");
+            Peer.WaitFor(() => window.lastMessage == "How are you?");
+            Assert.Contains("How are you?", window.originalMessage);
+            Assert.Contains("How are you?", window.transChatStr);
+            Assert.Contains("How are you?", window.allChatStr);
+
+            Find<Button>("button2").PerformClick();
+            Assert.Equal("", window.originalMessage);
+            Assert.Equal("", window.transChatStr);
+            Assert.Equal("", window.allChatStr);
+        }
+
+        [Fact]
+        public void SecondViewComboFollowsTheFirst()
+        {
+            Find<ComboBox>("comboBox2").SelectedIndex = 0;
+            Assert.Equal(0, Find<ComboBox>("comboBox1").SelectedIndex);
+        }
+
+        [Fact]
+        public void AcceptingACallRequestAnswersResponseCall()
+        {
+            FromPeer(Alice, "|GARREREX-REQUESTCALL|http://127.0.0.1/video?me=bob&you=alice&key=k");
+            CallWindow prompt = null;
+            Peer.WaitFor(() => (prompt = (CallWindow)Application.OpenForms["CallWindow"]) != null);
+            ((Button)prompt.Controls.Find("btn_Accept", true)[0]).PerformClick();
+            Assert.Contains("?me=alice&you=bob&key=", WaitAtBob("|GARREREX-RESPONSECALL|").Body);
+            Assert.Equal("End Call", Find<Button>("button6").Text);
+        }
+
+        [Fact]
+        public void DeclinedCallShowsTheLineAndResetsCall()
+        {
+            Button call = Find<Button>("button6");
+            call.PerformClick();
+            Assert.Equal("End Call", call.Text);
+            WaitAtBob("|GARREREX-REQUESTCALL|");
+            FromPeer(Alice, "|GARREREX-RESPONSE-DECLINEDCALL|http://127.0.0.1/video?me=bob&you=alice&key=k");
+            Peer.WaitFor(() => window.originalMessage.Contains("declined"));
+            Assert.Contains("Call to bob declined.", window.originalMessage);
+            Assert.Equal("Call", call.Text);
+        }
+
+        [Fact]
+        public void EndCallReportsTheDuration()
+        {
+            Button call = Find<Button>("button6");
+            call.PerformClick();
+            WaitAtBob("|GARREREX-REQUESTCALL|");
+            FromPeer(Alice, "|GARREREX-RESPONSECALL|http://127.0.0.1/video?me=bob&you=alice&key=k");
+            Peer.WaitFor(() => !Find<SplitContainer>("splitContainer1").Panel1Collapsed);
+            call.PerformClick();
+            Assert.Matches(@"^\|GARREREX-CALLENDED1\|\d+:\d+$", WaitAtBob("|GARREREX-CALLENDED1|").Body);
+        }
+
+        [Fact]
+        public void GenderButtonsToggleTogether()
+        {
+            Button female = Find<Button>("button4");
+            Button male = Find<Button>("button5");
+            Button videoMale = Find<Button>("button12");
+            Button videoFemale = Find<Button>("button13");
+            Find<SplitContainer>("splitContainer1").Panel1Collapsed = false;
+            male.PerformClick();
+            Assert.Same(XmppImages.m_active, male.BackgroundImage);
+            Assert.Same(XmppImages.f_normal, female.BackgroundImage);
+            Assert.Same(XmppImages.m_active, videoMale.BackgroundImage);
+            Assert.Same(XmppImages.f_normal, videoFemale.BackgroundImage);
+            Assert.Equal("male", window.strFemaleMale);
+            videoFemale.PerformClick();
+            Assert.Same(XmppImages.f_active, female.BackgroundImage);
+            Assert.Same(XmppImages.m_normal, male.BackgroundImage);
+            Assert.Same(XmppImages.f_active, videoFemale.BackgroundImage);
+            Assert.Equal("female", window.strFemaleMale);
+            female.PerformClick();
+            Assert.Same(XmppImages.m_active, male.BackgroundImage);
+            Assert.Same(XmppImages.m_active, videoMale.BackgroundImage);
+            Assert.Equal("male", window.strFemaleMale);
+        }
+
+        [Fact]
+        public void CompactViewButtonIsAddedOnlyInCompactView()
+        {
+            Assert.Equal(0, ActiveButtons.Controls.ActiveMenu.GetInstance(window).Items.Count);
+            new Preferences().SetXmlContents("CompactView", "true");
+            RosterItem bobItem;
+            XmppGlobal.Roster.TryGetValue(new JID("bob@chatserver.example"), out bobItem);
+            using (MessageWindow compact = new MessageWindow(bobItem))
+            {
+                compact.Show();
+                Assert.Equal(1, ActiveButtons.Controls.ActiveMenu.GetInstance(compact).Items.Count);
+            }
+        }
+    }
+}

@@ -1,0 +1,40 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using System.Xml;
+using NorveNex.GuiControls;
+using Xunit;
+
+namespace NorveNex.Tests
+{
+    public class PreferencesWindowTests
+    {
+        [Fact]
+        public void ListsTheDevicesAndOkSavesEveryValue()
+        {
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "..", "003_NorveNexGuiControls", "Preferences.xml"),
+                Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Preferences.xml"), true);
+            PreferencesWindow window = new PreferencesWindow();
+            window.Show();
+            Application.DoEvents();
+            ComboBox mic = (ComboBox)window.Controls.Find("comboTurnMicOn", true)[0];
+            ComboBox video = (ComboBox)window.Controls.Find("comboVideo", true)[0];
+            Assert.Equal(new object[] { "Primary Sound Capture Driver" }, mic.Items.Cast<object>());
+            Assert.Equal(new object[] { "None", "Stand-in Camera" }, video.Items.Cast<object>());
+
+            ((ComboBox)window.Controls.Find("comboSourceLang", true)[0]).SelectedIndex = 9;
+            ((RadioButton)window.Controls.Find("radioButton1", true)[0]).Checked = true;
+            ((Button)window.Controls.Find("OK_Button", true)[0]).PerformClick();
+
+            Assert.True(window.IsDisposed);
+            XmlDocument saved = new XmlDocument();
+            saved.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Preferences.xml"));
+            Assert.Equal("Primary Sound Capture Driver", saved.DocumentElement["TurnOnMic"].InnerText);
+            Assert.Equal(0, Preferences.TurnOnMic_index);
+            Assert.Equal("German", Preferences.Lang);
+            Assert.Equal(9, Preferences.Lang_index);
+            Assert.Equal("true", Preferences.LangAutoDetect);
+        }
+    }
+}
