@@ -133,7 +133,7 @@ namespace NorveNex
             this.btn_Registration.FlatStyle = FlatStyle.Flat;
             this.btn_Registration.Font = new Font("Verdana", 9.75f, FontStyle.Bold, GraphicsUnit.Point, 0);
             this.btn_Registration.ForeColor = Color.White;
-            this.btn_Registration.Location = new Point(0x36e, 0x55);
+            this.btn_Registration.Location = new Point(0x3dc, 0xc1);
             this.btn_Registration.Name = "btn_Registration";
             this.btn_Registration.Size = new Size(0x68, 0x66);
             this.btn_Registration.TabIndex = 0x21;

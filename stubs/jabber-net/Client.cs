@@ -84,6 +84,11 @@ namespace jabber.client
 
         public void Connect()
         {
+            Thread previous = thread;
+            if (previous != null && previous != Thread.CurrentThread)
+            {
+                previous.Join(2000);
+            }
             IsAuthenticated = false;
             JID = null;
             closing = false;

@@ -22,7 +22,14 @@ namespace NorveNex.Base.MultipleServerChatHandling
             client.OnAuthenticate += client_OnAuthenticate;
             client.OnAuthError += delegate { RaiseLoginFailed(new Exception("Wrong user name or password.")); };
             client.OnError += delegate(object sender, Exception ex) { RaiseLoginFailed(ex); };
-            client.OnDisconnect += delegate { owner.roster.Clear(); };
+            client.OnDisconnect += delegate
+            {
+                owner.roster.Clear();
+                if (Disconnected != null)
+                {
+                    Disconnected(this, EventArgs.Empty);
+                }
+            };
         }
 
         /// <summary>
@@ -31,6 +38,8 @@ namespace NorveNex.Base.MultipleServerChatHandling
         public event EventHandler LoggedIn;
 
         public event ExceptionHandler LoginFailed;
+
+        public event EventHandler Disconnected;
 
         /// <summary>
         /// The control on whose thread every event of this connection is raised.
