@@ -75,11 +75,11 @@ namespace NorveNex.GuiControls
                         byte[] bytes;
                         if (gender == "male")
                         {
-                            bytes = c.DownloadData("https://speech-services.example/speak?lang=en_m&text=" + text);
+                            bytes = c.DownloadData(ConfigurationSettings.AppSettings["SpeechServicesURL"] + "/speak?lang=en_m&text=" + text);
                         }
                         else
                         {
-                            bytes = c.DownloadData("https://speech-services.example/speak?lang=en_f&text=" + text);
+                            bytes = c.DownloadData(ConfigurationSettings.AppSettings["SpeechServicesURL"] + "/speak?lang=en_f&text=" + text);
                         }
                         SoundPlayer player = new System.Media.SoundPlayer(new System.IO.MemoryStream(bytes));
                         player.Play();
@@ -89,11 +89,11 @@ namespace NorveNex.GuiControls
                         byte[] bytes;
                         if (gender == "male")
                         {
-                            bytes = c.DownloadData("http://203.0.113.10/text2wav.php?lang=French&voice=Bernar&dev_id=YOUR_DEV_ID&text=" + text);
+                            bytes = c.DownloadData(ConfigurationSettings.AppSettings["Text2WavURL"] + "/text2wav.php?lang=French&voice=Bernar&dev_id=YOUR_DEV_ID&text=" + text);
                         }
                         else
                         {
-                            bytes = c.DownloadData("http://203.0.113.10/text2wav.php?lang=French&voice=Florence&dev_id=YOUR_DEV_ID&text=" + text);
+                            bytes = c.DownloadData(ConfigurationSettings.AppSettings["Text2WavURL"] + "/text2wav.php?lang=French&voice=Florence&dev_id=YOUR_DEV_ID&text=" + text);
                         }
                         SoundPlayer player = new System.Media.SoundPlayer(new System.IO.MemoryStream(bytes));
                         player.Play();
@@ -103,11 +103,11 @@ namespace NorveNex.GuiControls
                         byte[] bytes;
                         if (gender == "male")
                         {
-                            bytes = c.DownloadData("http://203.0.113.10/text2wav.php?lang=German&voice=Stefan&dev_id=YOUR_DEV_ID&text=" + text);
+                            bytes = c.DownloadData(ConfigurationSettings.AppSettings["Text2WavURL"] + "/text2wav.php?lang=German&voice=Stefan&dev_id=YOUR_DEV_ID&text=" + text);
                         }
                         else
                         {
-                            bytes = c.DownloadData("http://203.0.113.10/text2wav.php?lang=German&voice=Katrin&dev_id=YOUR_DEV_ID&text=" + text);
+                            bytes = c.DownloadData(ConfigurationSettings.AppSettings["Text2WavURL"] + "/text2wav.php?lang=German&voice=Katrin&dev_id=YOUR_DEV_ID&text=" + text);
                         }
                         SoundPlayer player = new System.Media.SoundPlayer(new System.IO.MemoryStream(bytes));
                         player.Play();
@@ -117,11 +117,11 @@ namespace NorveNex.GuiControls
                         byte[] bytes;
                         if (gender == "male")
                         {
-                            bytes = c.DownloadData("http://203.0.113.10/text2wav.php?lang=SpanishAm&voice=Carlos&dev_id=YOUR_DEV_ID&text=" + text);
+                            bytes = c.DownloadData(ConfigurationSettings.AppSettings["Text2WavURL"] + "/text2wav.php?lang=SpanishAm&voice=Carlos&dev_id=YOUR_DEV_ID&text=" + text);
                         }
                         else
                         {
-                            bytes = c.DownloadData("http://203.0.113.10/text2wav.php?lang=SpanishAm&voice=Carmen&dev_id=YOUR_DEV_ID&text=" + text);
+                            bytes = c.DownloadData(ConfigurationSettings.AppSettings["Text2WavURL"] + "/text2wav.php?lang=SpanishAm&voice=Carmen&dev_id=YOUR_DEV_ID&text=" + text);
                         }
                         SoundPlayer player = new System.Media.SoundPlayer(new System.IO.MemoryStream(bytes));
                         player.Play();
@@ -131,11 +131,11 @@ namespace NorveNex.GuiControls
                         byte[] bytes;
                         if (gender == "male")
                         {
-                            bytes = c.DownloadData("http://203.0.113.10/text2wav.php?lang=Italian&voice=Ludoviko&dev_id=YOUR_DEV_ID&text=" + text);
+                            bytes = c.DownloadData(ConfigurationSettings.AppSettings["Text2WavURL"] + "/text2wav.php?lang=Italian&voice=Ludoviko&dev_id=YOUR_DEV_ID&text=" + text);
                         }
                         else
                         {
-                            bytes = c.DownloadData("http://203.0.113.10/text2wav.php?lang=Italian&voice=Paola&dev_id=YOUR_DEV_ID&text=" + text);
+                            bytes = c.DownloadData(ConfigurationSettings.AppSettings["Text2WavURL"] + "/text2wav.php?lang=Italian&voice=Paola&dev_id=YOUR_DEV_ID&text=" + text);
                         }
                         SoundPlayer player = new System.Media.SoundPlayer(new System.IO.MemoryStream(bytes));
                         player.Play();
@@ -145,11 +145,11 @@ namespace NorveNex.GuiControls
                         byte[] bytes;
                         if (gender == "male")
                         {
-                            bytes = c.DownloadData("http://203.0.113.10/text2wav.php?lang=Polish&voice=Krzysztof&dev_id=YOUR_DEV_ID&text=" + text);
+                            bytes = c.DownloadData(ConfigurationSettings.AppSettings["Text2WavURL"] + "/text2wav.php?lang=Polish&voice=Krzysztof&dev_id=YOUR_DEV_ID&text=" + text);
                         }
                         else
                         {
-                            bytes = c.DownloadData("http://203.0.113.10/text2wav.php?lang=Polish&voice=Zosia&dev_id=YOUR_DEV_ID&text=" + text);
+                            bytes = c.DownloadData(ConfigurationSettings.AppSettings["Text2WavURL"] + "/text2wav.php?lang=Polish&voice=Zosia&dev_id=YOUR_DEV_ID&text=" + text);
                         }
                         SoundPlayer player = new System.Media.SoundPlayer(new System.IO.MemoryStream(bytes));
                         player.Play();
@@ -159,11 +159,11 @@ namespace NorveNex.GuiControls
                         byte[] bytes;
                         if (gender == "male")
                         {
-                            bytes = c.DownloadData("http://203.0.113.10/text2wav.php?lang=Portuguese&voice=Felipe&dev_id=YOUR_DEV_ID&text=" + text);
+                            bytes = c.DownloadData(ConfigurationSettings.AppSettings["Text2WavURL"] + "/text2wav.php?lang=Portuguese&voice=Felipe&dev_id=YOUR_DEV_ID&text=" + text);
                         }
                         else
                         {
-                            bytes = c.DownloadData("http://203.0.113.10/text2wav.php?lang=Portuguese&voice=Fernanda&dev_id=YOUR_DEV_ID&text=" + text);
+                            bytes = c.DownloadData(ConfigurationSettings.AppSettings["Text2WavURL"] + "/text2wav.php?lang=Portuguese&voice=Fernanda&dev_id=YOUR_DEV_ID&text=" + text);
                         }
                         SoundPlayer player = new System.Media.SoundPlayer(new System.IO.MemoryStream(bytes));
                         player.Play();
@@ -173,11 +173,11 @@ namespace NorveNex.GuiControls
                         byte[] bytes;
                         if (gender == "male")
                         {
-                            bytes = c.DownloadData("http://203.0.113.10/text2wav.php?lang=Russian&voice=Dmitri&dev_id=YOUR_DEV_ID&text=" + text);
+                            bytes = c.DownloadData(ConfigurationSettings.AppSettings["Text2WavURL"] + "/text2wav.php?lang=Russian&voice=Dmitri&dev_id=YOUR_DEV_ID&text=" + text);
                         }
                         else
                         {
-                            bytes = c.DownloadData("http://203.0.113.10/text2wav.php?lang=Russian&voice=Olga&dev_id=YOUR_DEV_ID&text=" + text);
+                            bytes = c.DownloadData(ConfigurationSettings.AppSettings["Text2WavURL"] + "/text2wav.php?lang=Russian&voice=Olga&dev_id=YOUR_DEV_ID&text=" + text);
                         }
                         SoundPlayer player = new System.Media.SoundPlayer(new System.IO.MemoryStream(bytes));
                         player.Play();
@@ -187,11 +187,11 @@ namespace NorveNex.GuiControls
                         byte[] bytes;
                         if (gender == "male")
                         {
-                            bytes = c.DownloadData("http://api.microsofttranslator.com/v2/Http.svc/Speak?appId=YOUR_TRANSLATOR_APP_ID&text=" + text + "&language=" + language);
+                            bytes = c.DownloadData(ConfigurationSettings.AppSettings["TranslatorURL"] + "/v2/Http.svc/Speak?appId=YOUR_TRANSLATOR_APP_ID&text=" + text + "&language=" + language);
                         }
                         else
                         {
-                            bytes = c.DownloadData("http://api.microsofttranslator.com/v2/Http.svc/Speak?appId=YOUR_TRANSLATOR_APP_ID&text=" + text + "&language=" + language);
+                            bytes = c.DownloadData(ConfigurationSettings.AppSettings["TranslatorURL"] + "/v2/Http.svc/Speak?appId=YOUR_TRANSLATOR_APP_ID&text=" + text + "&language=" + language);
                         }
                         SoundPlayer player = new System.Media.SoundPlayer(new System.IO.MemoryStream(bytes));
                         player.Play();
@@ -201,11 +201,11 @@ namespace NorveNex.GuiControls
                         byte[] bytes;
                         if (gender == "male")
                         {
-                            bytes = c.DownloadData("http://api.microsofttranslator.com/v2/Http.svc/Speak?appId=YOUR_TRANSLATOR_APP_ID&text=" + text + "&language=ko-kr");
+                            bytes = c.DownloadData(ConfigurationSettings.AppSettings["TranslatorURL"] + "/v2/Http.svc/Speak?appId=YOUR_TRANSLATOR_APP_ID&text=" + text + "&language=ko-kr");
                         }
                         else
                         {
-                            bytes = c.DownloadData("http://api.microsofttranslator.com/v2/Http.svc/Speak?appId=YOUR_TRANSLATOR_APP_ID&text=" + text + "&language=ko-kr");
+                            bytes = c.DownloadData(ConfigurationSettings.AppSettings["TranslatorURL"] + "/v2/Http.svc/Speak?appId=YOUR_TRANSLATOR_APP_ID&text=" + text + "&language=ko-kr");
                         }
                         SoundPlayer player = new System.Media.SoundPlayer(new System.IO.MemoryStream(bytes));
                         player.Play();
@@ -215,11 +215,11 @@ namespace NorveNex.GuiControls
                         byte[] bytes;
                         if (gender == "male")
                         {
-                            bytes = c.DownloadData("https://speech-services.example/speak?lang=ja_f&text=" + text);
+                            bytes = c.DownloadData(ConfigurationSettings.AppSettings["SpeechServicesURL"] + "/speak?lang=ja_f&text=" + text);
                         }
                         else
                         {
-                            bytes = c.DownloadData("https://speech-services.example/speak?lang=ja_f&text=" + text);
+                            bytes = c.DownloadData(ConfigurationSettings.AppSettings["SpeechServicesURL"] + "/speak?lang=ja_f&text=" + text);
                         }
                         SoundPlayer player = new System.Media.SoundPlayer(new System.IO.MemoryStream(bytes));
                         player.Play();
@@ -229,11 +229,11 @@ namespace NorveNex.GuiControls
                         byte[] bytes;
                         if (gender == "male")
                         {
-                            bytes = c.DownloadData("http://api.microsofttranslator.com/v2/Http.svc/Speak?appId=YOUR_TRANSLATOR_APP_ID&text=" + text + "&language=nl");
+                            bytes = c.DownloadData(ConfigurationSettings.AppSettings["TranslatorURL"] + "/v2/Http.svc/Speak?appId=YOUR_TRANSLATOR_APP_ID&text=" + text + "&language=nl");
                         }
                         else
                         {
-                            bytes = c.DownloadData("http://api.microsofttranslator.com/v2/Http.svc/Speak?appId=YOUR_TRANSLATOR_APP_ID&text=" + text + "&language=nl");
+                            bytes = c.DownloadData(ConfigurationSettings.AppSettings["TranslatorURL"] + "/v2/Http.svc/Speak?appId=YOUR_TRANSLATOR_APP_ID&text=" + text + "&language=nl");
                         }
                         SoundPlayer player = new System.Media.SoundPlayer(new System.IO.MemoryStream(bytes));
                         player.Play();
@@ -243,11 +243,11 @@ namespace NorveNex.GuiControls
                         byte[] bytes;
                         if (gender == "male")
                         {
-                            bytes = c.DownloadData("http://api.microsofttranslator.com/v2/Http.svc/Speak?appId=YOUR_TRANSLATOR_APP_ID&text=" + text + "&language=no");
+                            bytes = c.DownloadData(ConfigurationSettings.AppSettings["TranslatorURL"] + "/v2/Http.svc/Speak?appId=YOUR_TRANSLATOR_APP_ID&text=" + text + "&language=no");
                         }
                         else
                         {
-                            bytes = c.DownloadData("http://api.microsofttranslator.com/v2/Http.svc/Speak?appId=YOUR_TRANSLATOR_APP_ID&text=" + text + "&language=no");
+                            bytes = c.DownloadData(ConfigurationSettings.AppSettings["TranslatorURL"] + "/v2/Http.svc/Speak?appId=YOUR_TRANSLATOR_APP_ID&text=" + text + "&language=no");
                         }
                         SoundPlayer player = new System.Media.SoundPlayer(new System.IO.MemoryStream(bytes));
                         player.Play();
@@ -257,11 +257,11 @@ namespace NorveNex.GuiControls
                         byte[] bytes;
                         if (gender == "male")
                         {
-                            bytes = c.DownloadData("http://api.microsofttranslator.com/v2/Http.svc/Speak?appId=YOUR_TRANSLATOR_APP_ID&text=" + text + "&language=sv");
+                            bytes = c.DownloadData(ConfigurationSettings.AppSettings["TranslatorURL"] + "/v2/Http.svc/Speak?appId=YOUR_TRANSLATOR_APP_ID&text=" + text + "&language=sv");
                         }
                         else
                         {
-                            bytes = c.DownloadData("http://api.microsofttranslator.com/v2/Http.svc/Speak?appId=YOUR_TRANSLATOR_APP_ID&text=" + text + "&language=sv");
+                            bytes = c.DownloadData(ConfigurationSettings.AppSettings["TranslatorURL"] + "/v2/Http.svc/Speak?appId=YOUR_TRANSLATOR_APP_ID&text=" + text + "&language=sv");
                         }
                         SoundPlayer player = new System.Media.SoundPlayer(new System.IO.MemoryStream(bytes));
                         player.Play();
@@ -271,11 +271,11 @@ namespace NorveNex.GuiControls
                         byte[] bytes;
                         if (gender == "male")
                         {
-                            bytes = c.DownloadData("http://api.microsofttranslator.com/v2/Http.svc/Speak?appId=YOUR_TRANSLATOR_APP_ID&text=" + text + "&language=da");
+                            bytes = c.DownloadData(ConfigurationSettings.AppSettings["TranslatorURL"] + "/v2/Http.svc/Speak?appId=YOUR_TRANSLATOR_APP_ID&text=" + text + "&language=da");
                         }
                         else
                         {
-                            bytes = c.DownloadData("http://api.microsofttranslator.com/v2/Http.svc/Speak?appId=YOUR_TRANSLATOR_APP_ID&text=" + text + "&language=da");
+                            bytes = c.DownloadData(ConfigurationSettings.AppSettings["TranslatorURL"] + "/v2/Http.svc/Speak?appId=YOUR_TRANSLATOR_APP_ID&text=" + text + "&language=da");
                         }
                         SoundPlayer player = new System.Media.SoundPlayer(new System.IO.MemoryStream(bytes));
                         player.Play();
@@ -285,11 +285,11 @@ namespace NorveNex.GuiControls
                         byte[] bytes;
                         if (gender == "male")
                         {
-                            bytes = c.DownloadData("http://api.microsofttranslator.com/v2/Http.svc/Speak?appId=YOUR_TRANSLATOR_APP_ID&text=" + text + "&language=fi");
+                            bytes = c.DownloadData(ConfigurationSettings.AppSettings["TranslatorURL"] + "/v2/Http.svc/Speak?appId=YOUR_TRANSLATOR_APP_ID&text=" + text + "&language=fi");
                         }
                         else
                         {
-                            bytes = c.DownloadData("http://api.microsofttranslator.com/v2/Http.svc/Speak?appId=YOUR_TRANSLATOR_APP_ID&text=" + text + "&language=fi");
+                            bytes = c.DownloadData(ConfigurationSettings.AppSettings["TranslatorURL"] + "/v2/Http.svc/Speak?appId=YOUR_TRANSLATOR_APP_ID&text=" + text + "&language=fi");
                         }
                         SoundPlayer player = new System.Media.SoundPlayer(new System.IO.MemoryStream(bytes));
                         player.Play();
@@ -299,11 +299,11 @@ namespace NorveNex.GuiControls
                         byte[] bytes;
                         if (gender == "male")
                         {
-                            bytes = c.DownloadData("http://api.microsofttranslator.com/v2/Http.svc/Speak?appId=YOUR_TRANSLATOR_APP_ID&text=" + text + "&language=ca");
+                            bytes = c.DownloadData(ConfigurationSettings.AppSettings["TranslatorURL"] + "/v2/Http.svc/Speak?appId=YOUR_TRANSLATOR_APP_ID&text=" + text + "&language=ca");
                         }
                         else
                         {
-                            bytes = c.DownloadData("http://api.microsofttranslator.com/v2/Http.svc/Speak?appId=YOUR_TRANSLATOR_APP_ID&text=" + text + "&language=ca");
+                            bytes = c.DownloadData(ConfigurationSettings.AppSettings["TranslatorURL"] + "/v2/Http.svc/Speak?appId=YOUR_TRANSLATOR_APP_ID&text=" + text + "&language=ca");
                         }
                         SoundPlayer player = new System.Media.SoundPlayer(new System.IO.MemoryStream(bytes));
                         player.Play();
@@ -314,13 +314,13 @@ namespace NorveNex.GuiControls
                         string FullPath = System.Windows.Forms.Application.StartupPath + "\\" + Convert.ToString(System.DateTime.Now.Day) + Convert.ToString(System.DateTime.Now.Month) + Convert.ToString(System.DateTime.Now.Ticks) + ".mp3";
                         if (gender == "male")
                         {
-                            string twiturl = "http://translate.google.com/translate_tts?tl=ar&q=" + text;
+                            string twiturl = ConfigurationSettings.AppSettings["TranslateTtsURL"] + "/translate_tts?tl=ar&q=" + text;
                             c.Headers.Add("user-agent", "Mozilla/4.0 (compatible; MSIE 6.0; Windows NT 5.2; .NET CLR 1.0.3705;)");
                             c.DownloadFile(twiturl, FullPath);
                         }
                         else
                         {
-                            string twiturl = "http://translate.google.com/translate_tts?tl=ar&q=" + text;
+                            string twiturl = ConfigurationSettings.AppSettings["TranslateTtsURL"] + "/translate_tts?tl=ar&q=" + text;
                             c.Headers.Add("user-agent", "Mozilla/4.0 (compatible; MSIE 6.0; Windows NT 5.2; .NET CLR 1.0.3705;)");
                             c.DownloadFile(twiturl, FullPath);
                         }
@@ -334,13 +334,13 @@ namespace NorveNex.GuiControls
                         string FullPath = System.Windows.Forms.Application.StartupPath + "\\" + Convert.ToString(System.DateTime.Now.Day) + Convert.ToString(System.DateTime.Now.Month) + Convert.ToString(System.DateTime.Now.Ticks) + ".mp3";
                         if (gender == "male")
                         {
-                            string twiturl = "http://translate.google.com/translate_tts?tl=vi&q=" + text;
+                            string twiturl = ConfigurationSettings.AppSettings["TranslateTtsURL"] + "/translate_tts?tl=vi&q=" + text;
                             c.Headers.Add("user-agent", "Mozilla/4.0 (compatible; MSIE 6.0; Windows NT 5.2; .NET CLR 1.0.3705;)");
                             c.DownloadFile(twiturl, FullPath);
                         }
                         else
                         {
-                            string twiturl = "http://translate.google.com/translate_tts?tl=vi&q=" + text;
+                            string twiturl = ConfigurationSettings.AppSettings["TranslateTtsURL"] + "/translate_tts?tl=vi&q=" + text;
                             c.Headers.Add("user-agent", "Mozilla/4.0 (compatible; MSIE 6.0; Windows NT 5.2; .NET CLR 1.0.3705;)");
                             c.DownloadFile(twiturl, FullPath);
                         }
@@ -440,7 +440,7 @@ namespace NorveNex.GuiControls
                 try
                 {    
                     String responseFromServer = "";
-                    HttpWebRequest request = (HttpWebRequest)HttpWebRequest.Create("https://dictation.nuancemobility.net/NMDPAsrCmdServlet/dictation?appId=YOUR_NUANCE_APP_ID&appKey=YOUR_NUANCE_APP_KEY&id=YOUR_DEVICE_ID");
+                    HttpWebRequest request = (HttpWebRequest)HttpWebRequest.Create(ConfigurationSettings.AppSettings["DictationURL"] + "/NMDPAsrCmdServlet/dictation?appId=YOUR_NUANCE_APP_ID&appKey=YOUR_NUANCE_APP_KEY&id=YOUR_DEVICE_ID");
                     request.Proxy = null; ;
                     ServicePointManager.ServerCertificateValidationCallback += new RemoteCertificateValidationCallback(ValidateServerCertificate);
                     request.Method = "POST";
@@ -467,7 +467,7 @@ namespace NorveNex.GuiControls
                     try
                     {
                         WebClient c = new WebClient();
-                        c.DownloadData("https://speech-services.example/incrementasr?key=" + System.Web.HttpUtility.UrlEncode("YOUR_ASR_COUNTER_KEY", System.Text.Encoding.UTF8));
+                        c.DownloadData(ConfigurationSettings.AppSettings["SpeechServicesURL"] + "/incrementasr?key=" + System.Web.HttpUtility.UrlEncode("YOUR_ASR_COUNTER_KEY", System.Text.Encoding.UTF8));
                         WebResponse response = request.GetResponse();
                         if (((HttpWebResponse)response).StatusDescription.Contains("OK"))
                         {

@@ -470,9 +470,9 @@ namespace NorveNex.GuiControls
             if (language == "en")
             {
                 if (gender == "male")
-                    speech = wc.DownloadData("https://voicehub.example/speak?lang=en_m&text=" + text);
+                    speech = wc.DownloadData(ConfigurationSettings.AppSettings["VoiceHubURL"] + "/speak?lang=en_m&text=" + text);
                 else
-                    speech = wc.DownloadData("https://voicehub.example/speak?lang=en_f&text=" + text);
+                    speech = wc.DownloadData(ConfigurationSettings.AppSettings["VoiceHubURL"] + "/speak?lang=en_f&text=" + text);
                 // SoundPlayer.Play returns at once and plays on another thread. The download above
                 // runs on the calling thread.
                 SoundPlayer splayer = new SoundPlayer(new MemoryStream(speech));
@@ -483,9 +483,9 @@ namespace NorveNex.GuiControls
             else if (language == "fr")
             {
                 if (gender == "male")
-                    speech = wc.DownloadData("http://203.0.113.10/text2wav.php?lang=French&voice=Bernar&dev_id=YOUR_DEV_ID&text=" + text);
+                    speech = wc.DownloadData(ConfigurationSettings.AppSettings["Text2WavURL"] + "/text2wav.php?lang=French&voice=Bernar&dev_id=YOUR_DEV_ID&text=" + text);
                 else
-                    speech = wc.DownloadData("http://203.0.113.10/text2wav.php?lang=French&voice=Florence&dev_id=YOUR_DEV_ID&text=" + text);
+                    speech = wc.DownloadData(ConfigurationSettings.AppSettings["Text2WavURL"] + "/text2wav.php?lang=French&voice=Florence&dev_id=YOUR_DEV_ID&text=" + text);
                 SoundPlayer splayer = new SoundPlayer(new MemoryStream(speech));
                 splayer.Play();
             }
@@ -494,9 +494,9 @@ namespace NorveNex.GuiControls
             else if (language == "de")
             {
                 if (gender == "male")
-                    speech = wc.DownloadData("http://203.0.113.10/text2wav.php?lang=German&voice=Stefan&dev_id=YOUR_DEV_ID&text=" + text);
+                    speech = wc.DownloadData(ConfigurationSettings.AppSettings["Text2WavURL"] + "/text2wav.php?lang=German&voice=Stefan&dev_id=YOUR_DEV_ID&text=" + text);
                 else
-                    speech = wc.DownloadData("http://203.0.113.10/text2wav.php?lang=German&voice=Katrin&dev_id=YOUR_DEV_ID&text=" + text);
+                    speech = wc.DownloadData(ConfigurationSettings.AppSettings["Text2WavURL"] + "/text2wav.php?lang=German&voice=Katrin&dev_id=YOUR_DEV_ID&text=" + text);
                 SoundPlayer splayer = new SoundPlayer(new MemoryStream(speech));
                 splayer.Play();
             }
@@ -505,9 +505,9 @@ namespace NorveNex.GuiControls
             else if (language == "es")
             {
                 if (gender == "male")
-                    speech = wc.DownloadData("http://203.0.113.10/text2wav.php?lang=SpanishAm&voice=Carlos&dev_id=YOUR_DEV_ID&text=" + text);
+                    speech = wc.DownloadData(ConfigurationSettings.AppSettings["Text2WavURL"] + "/text2wav.php?lang=SpanishAm&voice=Carlos&dev_id=YOUR_DEV_ID&text=" + text);
                 else
-                    speech = wc.DownloadData("http://203.0.113.10/text2wav.php?lang=SpanishAm&voice=Carmen&dev_id=YOUR_DEV_ID&text=" + text);
+                    speech = wc.DownloadData(ConfigurationSettings.AppSettings["Text2WavURL"] + "/text2wav.php?lang=SpanishAm&voice=Carmen&dev_id=YOUR_DEV_ID&text=" + text);
                 SoundPlayer splayer = new SoundPlayer(new MemoryStream(speech));
                 splayer.Play();
             }
@@ -516,9 +516,9 @@ namespace NorveNex.GuiControls
             else if (language == "it")
             {
                 if (gender == "male")
-                    speech = wc.DownloadData("http://203.0.113.10/text2wav.php?lang=Italian&voice=Ludoviko&dev_id=YOUR_DEV_ID&text=" + text);
+                    speech = wc.DownloadData(ConfigurationSettings.AppSettings["Text2WavURL"] + "/text2wav.php?lang=Italian&voice=Ludoviko&dev_id=YOUR_DEV_ID&text=" + text);
                 else
-                    speech = wc.DownloadData("http://203.0.113.10/text2wav.php?lang=Italian&voice=Paola&dev_id=YOUR_DEV_ID&text=" + text);
+                    speech = wc.DownloadData(ConfigurationSettings.AppSettings["Text2WavURL"] + "/text2wav.php?lang=Italian&voice=Paola&dev_id=YOUR_DEV_ID&text=" + text);
                 SoundPlayer splayer = new SoundPlayer(new MemoryStream(speech));
                 splayer.Play();
             }
@@ -526,9 +526,9 @@ namespace NorveNex.GuiControls
             else if (language == "pl")
             {
                 if (gender == "male")
-                    speech = wc.DownloadData("http://203.0.113.10/text2wav.php?lang=Polish&voice=Krzysztof&dev_id=YOUR_DEV_ID&text=" + text);
+                    speech = wc.DownloadData(ConfigurationSettings.AppSettings["Text2WavURL"] + "/text2wav.php?lang=Polish&voice=Krzysztof&dev_id=YOUR_DEV_ID&text=" + text);
                 else
-                    speech = wc.DownloadData("http://203.0.113.10/text2wav.php?lang=Polish&voice=Zosia&dev_id=YOUR_DEV_ID&text=" + text);
+                    speech = wc.DownloadData(ConfigurationSettings.AppSettings["Text2WavURL"] + "/text2wav.php?lang=Polish&voice=Zosia&dev_id=YOUR_DEV_ID&text=" + text);
                 SoundPlayer splayer = new SoundPlayer(new MemoryStream(speech));
                 splayer.Play();
             }
@@ -537,9 +537,9 @@ namespace NorveNex.GuiControls
             else if (language == "pt")
             {
                 if (gender == "male")
-                    speech = wc.DownloadData("http://203.0.113.10/text2wav.php?lang=Portuguese&voice=Felipe&dev_id=YOUR_DEV_ID&text=" + text);
+                    speech = wc.DownloadData(ConfigurationSettings.AppSettings["Text2WavURL"] + "/text2wav.php?lang=Portuguese&voice=Felipe&dev_id=YOUR_DEV_ID&text=" + text);
                 else
-                    speech = wc.DownloadData("http://203.0.113.10/text2wav.php?lang=Portuguese&voice=Fernanda&dev_id=YOUR_DEV_ID&text=" + text);
+                    speech = wc.DownloadData(ConfigurationSettings.AppSettings["Text2WavURL"] + "/text2wav.php?lang=Portuguese&voice=Fernanda&dev_id=YOUR_DEV_ID&text=" + text);
                 SoundPlayer splayer = new SoundPlayer(new MemoryStream(speech));
                 splayer.Play();
             }
@@ -548,9 +548,9 @@ namespace NorveNex.GuiControls
             else if (language == "ru")
             {
                 if (gender == "male")
-                    speech = wc.DownloadData("http://203.0.113.10/text2wav.php?lang=Russian&voice=Dmitri&dev_id=YOUR_DEV_ID&text=" + text);
+                    speech = wc.DownloadData(ConfigurationSettings.AppSettings["Text2WavURL"] + "/text2wav.php?lang=Russian&voice=Dmitri&dev_id=YOUR_DEV_ID&text=" + text);
                 else
-                    speech = wc.DownloadData("http://203.0.113.10/text2wav.php?lang=Russian&voice=Olga&dev_id=YOUR_DEV_ID&text=" + text);
+                    speech = wc.DownloadData(ConfigurationSettings.AppSettings["Text2WavURL"] + "/text2wav.php?lang=Russian&voice=Olga&dev_id=YOUR_DEV_ID&text=" + text);
                 SoundPlayer splayer = new SoundPlayer(new MemoryStream(speech));
                 splayer.Play();
             }
@@ -559,10 +559,10 @@ namespace NorveNex.GuiControls
             else if (language == "zh-CN")
             {
                 if (gender == "male")
-                    speech = wc.DownloadData("http://api.microsofttranslator.com/v2/Http.svc/Speak?appId=YOUR_TRANSLATOR_APP_ID&text=" + text +
+                    speech = wc.DownloadData(ConfigurationSettings.AppSettings["TranslatorURL"] + "/v2/Http.svc/Speak?appId=YOUR_TRANSLATOR_APP_ID&text=" + text +
                         "&language=" + language);
                 else
-                    speech = wc.DownloadData("http://api.microsofttranslator.com/v2/Http.svc/Speak?appId=YOUR_TRANSLATOR_APP_ID&text=" + text +
+                    speech = wc.DownloadData(ConfigurationSettings.AppSettings["TranslatorURL"] + "/v2/Http.svc/Speak?appId=YOUR_TRANSLATOR_APP_ID&text=" + text +
                         "&language=" + language);
                 SoundPlayer splayer = new SoundPlayer(new MemoryStream(speech));
                 splayer.Play();
@@ -573,10 +573,10 @@ namespace NorveNex.GuiControls
             {
                 // This service is sent "ko-kr" rather than the list code "ko".
                 if (gender == "male")
-                    speech = wc.DownloadData("http://api.microsofttranslator.com/v2/Http.svc/Speak?appId=YOUR_TRANSLATOR_APP_ID&text=" + text +
+                    speech = wc.DownloadData(ConfigurationSettings.AppSettings["TranslatorURL"] + "/v2/Http.svc/Speak?appId=YOUR_TRANSLATOR_APP_ID&text=" + text +
                         "&language=" + "ko-kr");
                 else
-                    speech = wc.DownloadData("http://api.microsofttranslator.com/v2/Http.svc/Speak?appId=YOUR_TRANSLATOR_APP_ID&text=" + text +
+                    speech = wc.DownloadData(ConfigurationSettings.AppSettings["TranslatorURL"] + "/v2/Http.svc/Speak?appId=YOUR_TRANSLATOR_APP_ID&text=" + text +
                         "&language=" + "ko-kr");
                 SoundPlayer splayer = new SoundPlayer(new MemoryStream(speech));
                 splayer.Play();
@@ -586,9 +586,9 @@ namespace NorveNex.GuiControls
             else if (language == "ja")
             {
                 if (gender == "male")
-                    speech = wc.DownloadData("https://voicehub.example/speak?lang=ja_f&text=" + text);
+                    speech = wc.DownloadData(ConfigurationSettings.AppSettings["VoiceHubURL"] + "/speak?lang=ja_f&text=" + text);
                 else
-                    speech = wc.DownloadData("https://voicehub.example/speak?lang=ja_f&text=" + text);
+                    speech = wc.DownloadData(ConfigurationSettings.AppSettings["VoiceHubURL"] + "/speak?lang=ja_f&text=" + text);
                 SoundPlayer splayer = new SoundPlayer(new MemoryStream(speech));
                 splayer.Play();
             }
@@ -597,9 +597,9 @@ namespace NorveNex.GuiControls
             else if (language == "nl")
             {
                 if (gender == "male")
-                    speech = wc.DownloadData("http://api.microsofttranslator.com/v2/Http.svc/Speak?appId=YOUR_TRANSLATOR_APP_ID&text=" + text + "&language=" + "nl");
+                    speech = wc.DownloadData(ConfigurationSettings.AppSettings["TranslatorURL"] + "/v2/Http.svc/Speak?appId=YOUR_TRANSLATOR_APP_ID&text=" + text + "&language=" + "nl");
                 else
-                    speech = wc.DownloadData("http://api.microsofttranslator.com/v2/Http.svc/Speak?appId=YOUR_TRANSLATOR_APP_ID&text=" + text + "&language=" + "nl");
+                    speech = wc.DownloadData(ConfigurationSettings.AppSettings["TranslatorURL"] + "/v2/Http.svc/Speak?appId=YOUR_TRANSLATOR_APP_ID&text=" + text + "&language=" + "nl");
                 SoundPlayer splayer = new SoundPlayer(new MemoryStream(speech));
                 splayer.Play();
             }
@@ -609,9 +609,9 @@ namespace NorveNex.GuiControls
             else if (language == "no")
             {
                 if (gender == "male")
-                    speech = wc.DownloadData("http://api.microsofttranslator.com/v2/Http.svc/Speak?appId=YOUR_TRANSLATOR_APP_ID&text=" + text + "&language=" + "no");
+                    speech = wc.DownloadData(ConfigurationSettings.AppSettings["TranslatorURL"] + "/v2/Http.svc/Speak?appId=YOUR_TRANSLATOR_APP_ID&text=" + text + "&language=" + "no");
                 else
-                    speech = wc.DownloadData("http://api.microsofttranslator.com/v2/Http.svc/Speak?appId=YOUR_TRANSLATOR_APP_ID&text=" + text + "&language=" + "no");
+                    speech = wc.DownloadData(ConfigurationSettings.AppSettings["TranslatorURL"] + "/v2/Http.svc/Speak?appId=YOUR_TRANSLATOR_APP_ID&text=" + text + "&language=" + "no");
                 SoundPlayer splayer = new SoundPlayer(new MemoryStream(speech));
                 splayer.Play();
             }
@@ -621,9 +621,9 @@ namespace NorveNex.GuiControls
             else if (language == "sv")
             {
                 if (gender == "male")
-                    speech = wc.DownloadData("http://api.microsofttranslator.com/v2/Http.svc/Speak?appId=YOUR_TRANSLATOR_APP_ID&text=" + text + "&language=" + "sv");
+                    speech = wc.DownloadData(ConfigurationSettings.AppSettings["TranslatorURL"] + "/v2/Http.svc/Speak?appId=YOUR_TRANSLATOR_APP_ID&text=" + text + "&language=" + "sv");
                 else
-                    speech = wc.DownloadData("http://api.microsofttranslator.com/v2/Http.svc/Speak?appId=YOUR_TRANSLATOR_APP_ID&text=" + text + "&language=" + "sv");
+                    speech = wc.DownloadData(ConfigurationSettings.AppSettings["TranslatorURL"] + "/v2/Http.svc/Speak?appId=YOUR_TRANSLATOR_APP_ID&text=" + text + "&language=" + "sv");
                 SoundPlayer splayer = new SoundPlayer(new MemoryStream(speech));
                 splayer.Play();
             }
@@ -633,27 +633,27 @@ namespace NorveNex.GuiControls
             else if (language == "da")
             {
                 if (gender == "male")
-                    speech = wc.DownloadData("http://api.microsofttranslator.com/v2/Http.svc/Speak?appId=YOUR_TRANSLATOR_APP_ID&text=" + text + "&language=" + "da");
+                    speech = wc.DownloadData(ConfigurationSettings.AppSettings["TranslatorURL"] + "/v2/Http.svc/Speak?appId=YOUR_TRANSLATOR_APP_ID&text=" + text + "&language=" + "da");
                 else
-                    speech = wc.DownloadData("http://api.microsofttranslator.com/v2/Http.svc/Speak?appId=YOUR_TRANSLATOR_APP_ID&text=" + text + "&language=" + "da");
+                    speech = wc.DownloadData(ConfigurationSettings.AppSettings["TranslatorURL"] + "/v2/Http.svc/Speak?appId=YOUR_TRANSLATOR_APP_ID&text=" + text + "&language=" + "da");
                 SoundPlayer splayer = new SoundPlayer(new MemoryStream(speech));
                 splayer.Play();
             }
             else if (language == "fi")
             {
                 if (gender == "male")
-                    speech = wc.DownloadData("http://api.microsofttranslator.com/v2/Http.svc/Speak?appId=YOUR_TRANSLATOR_APP_ID&text=" + text + "&language=" + "fi");
+                    speech = wc.DownloadData(ConfigurationSettings.AppSettings["TranslatorURL"] + "/v2/Http.svc/Speak?appId=YOUR_TRANSLATOR_APP_ID&text=" + text + "&language=" + "fi");
                 else
-                    speech = wc.DownloadData("http://api.microsofttranslator.com/v2/Http.svc/Speak?appId=YOUR_TRANSLATOR_APP_ID&text=" + text + "&language=" + "fi");
+                    speech = wc.DownloadData(ConfigurationSettings.AppSettings["TranslatorURL"] + "/v2/Http.svc/Speak?appId=YOUR_TRANSLATOR_APP_ID&text=" + text + "&language=" + "fi");
                 SoundPlayer splayer = new SoundPlayer(new MemoryStream(speech));
                 splayer.Play();
             }
             else if (language == "ca")
             {
                 if (gender == "male")
-                    speech = wc.DownloadData("http://api.microsofttranslator.com/v2/Http.svc/Speak?appId=YOUR_TRANSLATOR_APP_ID&text=" + text + "&language=" + "ca");
+                    speech = wc.DownloadData(ConfigurationSettings.AppSettings["TranslatorURL"] + "/v2/Http.svc/Speak?appId=YOUR_TRANSLATOR_APP_ID&text=" + text + "&language=" + "ca");
                 else
-                    speech = wc.DownloadData("http://api.microsofttranslator.com/v2/Http.svc/Speak?appId=YOUR_TRANSLATOR_APP_ID&text=" + text + "&language=" + "ca");
+                    speech = wc.DownloadData(ConfigurationSettings.AppSettings["TranslatorURL"] + "/v2/Http.svc/Speak?appId=YOUR_TRANSLATOR_APP_ID&text=" + text + "&language=" + "ca");
                 SoundPlayer splayer = new SoundPlayer(new MemoryStream(speech));
                 splayer.Play();
             }
@@ -784,7 +784,7 @@ namespace NorveNex.GuiControls
                                           int offset = 0;
                                           string responseFromServer = "";
                                           HttpWebRequest request = (HttpWebRequest)WebRequest.Create(
-                                              "https://dictation.nuancemobility.net/NMDPAsrCmdServlet/dictation?" +
+                                              ConfigurationSettings.AppSettings["DictationURL"] + "/NMDPAsrCmdServlet/dictation?" +
                                               "appId=YOUR_NUANCE_APP_ID" +
                                               "&appKey=YOUR_NUANCE_APP_KEY" +
                                               "&id=garrerextest");
@@ -833,7 +833,7 @@ namespace NorveNex.GuiControls
                                           try
                                           {
                                               WebClient c = new WebClient();
-                                              c.DownloadData("https://voicehub.example/incrementasr?key=" + HttpUtility.UrlEncode("YOUR_INCREMENT_KEY", Encoding.UTF8));
+                                              c.DownloadData(ConfigurationSettings.AppSettings["VoiceHubURL"] + "/incrementasr?key=" + HttpUtility.UrlEncode("YOUR_INCREMENT_KEY", Encoding.UTF8));
 
                                               // The response is requested only after the request
                                               // stream is closed, that is, after recording stops.

@@ -22,14 +22,14 @@ namespace NorveNex.Tests
         protected MessageWindow window;
         protected Message atBob;
 
-        public ChatWindow()
+        public ChatWindow(string peer, string server)
         {
             File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "..", "003_NorveNexGuiControls", "Preferences.xml"),
                 Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Preferences.xml"), true);
-            Preferences.UserType = "xmpp";
+            Preferences.UserType = server == "chat.facebook.com" ? "facebook" : "xmpp";
             XmppObjs.XmppGlobalobj = null;
-            XmppObjs.XmppGlobalobjFacebook = null;
-            bob = Peer.Login("bob", "chatserver.example");
+            XmppObjs.XmppGlobalobjFacebook = server == "chat.facebook.com" ? XmppObjs.XmppLocalTemp : null;
+            bob = Peer.Login(peer, server);
             bob.OnMessage += delegate(object sender, Message msg) { atBob = msg; };
         }
 

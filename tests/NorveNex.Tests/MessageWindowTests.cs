@@ -10,7 +10,7 @@ namespace NorveNex.Tests
     {
         private static readonly JID Alice = new JID("alice@chatserver.example");
 
-        public MessageWindowTests()
+        public MessageWindowTests() : base("bob", "chatserver.example")
         {
             OpenWindow("alice", "chatserver.example", "bob@chatserver.example");
         }

@@ -36,5 +36,29 @@ namespace NorveNex.Tests
             Assert.Equal(9, Preferences.Lang_index);
             Assert.Equal("true", Preferences.LangAutoDetect);
         }
+
+        [Fact]
+        public void TestMicRecognisesAndPlayReadsItBack()
+        {
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "..", "003_NorveNexGuiControls", "Preferences.xml"),
+                Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Preferences.xml"), true);
+            Environment.SetEnvironmentVariable("NORVENEX_MIC_WAV", SpeechRecorder.SpokenSentence());
+            using (PreferencesWindow window = new PreferencesWindow())
+            {
+                window.Show();
+                Application.DoEvents();
+                Button mic = (Button)window.Controls.Find("button1", true)[0];
+                RichTextBox text = (RichTextBox)window.Controls.Find("RichTextBox1", true)[0];
+                text.Text = "";
+                mic.PerformClick();
+                System.Threading.Thread.Sleep(3500);
+                mic.PerformClick();
+                Peer.WaitFor(() => text.Text.Trim().Length > 0);
+                Assert.DoesNotContain("recognize", text.Text);
+
+                ((Button)window.Controls.Find("button3", true)[0]).PerformClick();
+                Assert.Equal("/speak?lang=en_f&text=" + System.Web.HttpUtility.UrlEncode(text.Text), SpeechRecorder.Last());
+            }
+        }
     }
 }
