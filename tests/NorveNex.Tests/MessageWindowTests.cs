@@ -84,6 +84,31 @@ namespace NorveNex.Tests
         }
 
         [Fact]
+        public void VideoChatTextGoesBothWays()
+        {
+            Find<Button>("button6").PerformClick();
+            FromPeer(Alice, "|GARREREX-RESPONSECALL|http://127.0.0.1/video?me=bob&you=alice&key=k");
+            Peer.WaitFor(() => Find<Panel>("pnl_video").Visible);
+            Find<TextBox>("video_OutgoingTextBox").Text = "can you see me";
+            Find<Button>("button11").PerformClick();
+            Assert.Equal("|VIDEO_MESSAGE|can you see me", WaitAtBob("|VIDEO_MESSAGE|").Body);
+
+            FromPeer(Alice, "|VIDEO_MESSAGE|yes I can");
+            Peer.WaitFor(() => window.video_lastMessage == "yes I can");
+            Assert.Contains("yes I can", window.video_originalMessage);
+        }
+
+        [Fact]
+        public void StatusBarShowsWhenThePeerGoesOffline()
+        {
+            ToolStripItem status = Find<StatusStrip>("statusStrip1").Items["StatusBarPanel1"];
+            Assert.True(Find<Button>("button6").Enabled);
+            bob.Close();
+            Peer.WaitFor(() => status.Text == "Bob is offline.");
+            Assert.False(Find<Button>("button6").Enabled);
+        }
+
+        [Fact]
         public void GenderButtonsToggleTogether()
         {
             Button female = Find<Button>("button4");

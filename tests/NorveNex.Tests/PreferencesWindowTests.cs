@@ -22,6 +22,8 @@ namespace NorveNex.Tests
             ComboBox video = (ComboBox)window.Controls.Find("comboVideo", true)[0];
             Assert.Equal(new object[] { "Primary Sound Capture Driver" }, mic.Items.Cast<object>());
             Assert.Equal(new object[] { "None", "Stand-in Camera" }, video.Items.Cast<object>());
+            video.SelectedIndex = 1;
+            Peer.WaitFor(() => ((PictureBox)window.Controls.Find("imgVideo", true)[0]).Image != null);
 
             ((ComboBox)window.Controls.Find("comboSourceLang", true)[0]).SelectedIndex = 9;
             ((RadioButton)window.Controls.Find("radioButton1", true)[0]).Checked = true;

@@ -78,7 +78,7 @@ namespace NorveNex.Tests
             Peer.WaitFor(() => window.lastMessage == "Hello there");
             new Preferences().SetXmlContents("Lang_index", "24");
             Find<Button>("button3").PerformClick();
-            string mp3 = Directory.GetFiles(Application.StartupPath, "*.mp3").Single();
+            string mp3 = Directory.GetFiles(Application.StartupPath, "*.mp3").Single(f => Path.GetFileNameWithoutExtension(f).All(char.IsDigit));
             byte[] head = File.ReadAllBytes(mp3).Take(3).ToArray();
             Assert.True(head.SequenceEqual(new byte[] { 0x49, 0x44, 0x33 }) || head[0] == 0xFF, "not MP3: " + mp3);
         }
