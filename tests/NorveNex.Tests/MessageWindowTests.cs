@@ -1,3 +1,6 @@
+using System;
+using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using jabber;
 using NorveNex.Base;
@@ -56,6 +59,25 @@ namespace NorveNex.Tests
             ((Button)prompt.Controls.Find("btn_Accept", true)[0]).PerformClick();
             Assert.Contains("?me=alice&you=bob&key=", WaitAtBob("|GARREREX-RESPONSECALL|").Body);
             Assert.Equal("End Call", Find<Button>("button6").Text);
+        }
+
+        [Fact]
+        public void DecliningOrLeavingACallUnansweredIsToldToTheCaller()
+        {
+            string request = "|GARREREX-REQUESTCALL|http://127.0.0.1/video?me=bob&you=alice&key=k";
+            FromPeer(Alice, request);
+            CallWindow prompt = null;
+            Peer.WaitFor(() => (prompt = (CallWindow)Application.OpenForms["CallWindow"]) != null);
+            ((Button)prompt.Controls.Find("btn_Decline", true)[0]).PerformClick();
+            WaitAtBob("|GARREREX-RESPONSE-DECLINEDCALL|");
+            Assert.Contains("bob declined.", window.originalMessage);
+
+            FromPeer(Alice, request);
+            Peer.WaitFor(() => (prompt = (CallWindow)Application.OpenForms["CallWindow"]) != null);
+            typeof(CallWindow).GetMethod("timer_NoAnswer_Tick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(prompt, new object[] { null, EventArgs.Empty });
+            WaitAtBob("|GARREREX-RESPONSE-NOANSWERCALL|");
+            Assert.Contains("Missed call from bob.", window.originalMessage);
+            Assert.Null(Application.OpenForms["CallWindow"]);
         }
 
         [Fact]
@@ -143,7 +165,12 @@ namespace NorveNex.Tests
             using (MessageWindow compact = new MessageWindow(bobItem))
             {
                 compact.Show();
-                Assert.Equal(1, ActiveButtons.Controls.ActiveMenu.GetInstance(compact).Items.Count);
+                ActiveButtons.Controls.IActiveMenu menu = ActiveButtons.Controls.ActiveMenu.GetInstance(compact);
+                Assert.Equal(1, menu.Items.Count);
+                compact.Controls.OfType<ActiveButtons.Controls.ActiveButton>().Single().PerformClick();
+                Assert.False(Preferences.CompactView);
+                Assert.Equal(0, menu.Items.Count);
+                Assert.False(compact.Visible);
             }
         }
     }
