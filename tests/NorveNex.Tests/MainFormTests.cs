@@ -102,6 +102,10 @@ namespace NorveNex.Tests
             Assert.True(main.panel2.Visible);
             Assert.Equal("Save", main.ConnectButton.Text);
             Assert.Equal("Enter Facebook Credentials below", main.lbl_login_text.Text);
+            foreach (Control control in new Control[] { main.ConnectButton, main.btn_cancel, main.btn_Panel2_close, main.txtUserJid, main.txtPassword })
+            {
+                Assert.True(main.panel2.ClientRectangle.Contains(control.Bounds), control.Name + " " + control.Bounds + " outside " + main.panel2.ClientRectangle);
+            }
             main.txtUserJid.Text = "me@facebook";
             main.txtPassword.Text = "secret";
             main.ConnectButton.PerformClick();
