@@ -64,6 +64,7 @@ namespace NorveNex.Tests
         {
             Login("wrong");
             Peer.WaitFor(() => main.lbl_login_text.Text.StartsWith("Sign in failed"));
+            Assert.True(main.panel2.ClientRectangle.Contains(main.lbl_login_text.Bounds), main.lbl_login_text.Bounds + " outside " + main.panel2.ClientRectangle);
             Assert.True(main.panel2.Visible);
             Assert.True(main.ConnectButton.Enabled);
 
