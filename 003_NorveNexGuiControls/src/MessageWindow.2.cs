@@ -448,26 +448,46 @@ namespace NorveNex.GuiControls
                     request.Accept = "text/plain";
                     request.SendChunked = true;
                     request.Headers.Add("Accept-Language:" + asrLang);
-                    Stream dataStream = request.GetRequestStream();
-                    _dwCapBuffer.Start(true);
-                    while (IsReady)
+                    Stream dataStream;
+                    // A recording turned off and on again within one notification waits here
+                    // until the previous one has left its loop and stopped the buffer.
+                    lock (_dwCapBuffer)
                     {
-                        _resetEvent.WaitOne();
-                        byte[] data1 = (byte[])_dwCapBuffer.Read(offset, typeof(byte), LockFlag.None, _dwOutputBufferSize);
-                        if (data1.Length > 0)
+                        dataStream = request.GetRequestStream();
+                        _dwCapBuffer.Start(true);
+                        try
                         {
+                            while (IsReady && t == Thread.CurrentThread)
+                            {
+                                _resetEvent.WaitOne();
+                                byte[] data1 = (byte[])_dwCapBuffer.Read(offset, typeof(byte), LockFlag.None, _dwOutputBufferSize);
+                                if (data1.Length > 0)
+                                {
 
-                            dataStream.Write(data1, 0, data1.Length);
+                                    dataStream.Write(data1, 0, data1.Length);
+                                }
+                                offset = (offset + _dwOutputBufferSize) % _dwCaptureBufferSize;
+                            }
                         }
-                        offset = (offset + _dwOutputBufferSize) % _dwCaptureBufferSize;
+                        finally
+                        {
+                            _dwCapBuffer.Stop();
+                            dataStream.Close();
+                        }
                     }
-                    _dwCapBuffer.Stop();
-                    dataStream.Close();
                     /* Increment the ASR count */
                     try
                     {
-                        WebClient c = new WebClient();
-                        c.DownloadData(ConfigurationSettings.AppSettings["SpeechServicesURL"] + "/incrementasr?key=" + System.Web.HttpUtility.UrlEncode("YOUR_ASR_COUNTER_KEY", System.Text.Encoding.UTF8));
+                        // The counter is only told of the use: the recognised text is fetched
+                        // even when the counter cannot be reached.
+                        try
+                        {
+                            WebClient c = new WebClient();
+                            c.DownloadData(ConfigurationSettings.AppSettings["SpeechServicesURL"] + "/incrementasr?key=" + System.Web.HttpUtility.UrlEncode("YOUR_ASR_COUNTER_KEY", System.Text.Encoding.UTF8));
+                        }
+                        catch (Exception)
+                        {
+                        }
                         WebResponse response = request.GetResponse();
                         if (((HttpWebResponse)response).StatusDescription.Contains("OK"))
                         {
@@ -523,9 +543,24 @@ namespace NorveNex.GuiControls
                 }
                 catch (Exception)
                 {
-                    objtooltip.SetToolTip(btn, "Turn Mic Off");
-                    btn.BackgroundImage = XmppImages.mic_mute;
-                    System.Windows.Forms.MessageBox.Show("Internet not working.\nPlease try again later or contact service provider.", "GarreRex Messenger", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                    // On the UI thread: a recording still on is turned off as its button would,
+                    // then the failure is told.
+                    MethodInvoker method3 = delegate
+                    {
+                        if (IsReady)
+                        {
+                            if (btn.Name.ToString() == "button1")
+                            {
+                                button1_Click(null, null);
+                            }
+                            else
+                            {
+                                button9_Click(null, null);
+                            }
+                        }
+                        System.Windows.Forms.MessageBox.Show("Internet not working.\nPlease try again later or contact service provider.", "GarreRex Messenger", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                    };
+                    base.BeginInvoke(method3);
                 }
                 });
                 if (IsReady == true)

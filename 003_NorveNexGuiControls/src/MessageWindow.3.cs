@@ -289,9 +289,10 @@ public void Language_Select(string Language, int index)
                     else
                     {
                         comboSourceLang.Visible = true;
+                        lblSourceLang.Visible = true;
                         if (Preferences.UserType == "facebook")
                         {
-                            lblTargetLang.Visible = true;
+                            comboTargetLang.Visible = true;
                         }
                         button1.Enabled = true;
                     }

@@ -167,9 +167,10 @@ namespace NorveNex.GuiControls
                 else
                 {
                     string translated = XmppGlobal.GoogleTranslate(body, true);
-                    originalMessage += ChatRow(caller, body);
-                    transChatStr += ChatRow(caller, translated != "" ? translated : body);
-                    allChatStr += ChatRow(caller, body) + (translated != "" ? ChatRow(caller, translated) : "");
+                    string text = System.Net.WebUtility.HtmlEncode(body);
+                    originalMessage += ChatRow(caller, text);
+                    transChatStr += ChatRow(caller, translated != "" ? translated : text);
+                    allChatStr += ChatRow(caller, text) + (translated != "" ? ChatRow(caller, translated) : "");
                     lastMessage = body;
                     comboBox1_SelectedValueChanged(comboBox1, EventArgs.Empty);
                     ScrollMessageIntoView();

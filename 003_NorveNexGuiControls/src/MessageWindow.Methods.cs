@@ -362,7 +362,7 @@ namespace NorveNex.GuiControls
                     {
                         button9_Click(sender, e);
                     }
-                    else
+                    else if (button1.Enabled)
                     {
                         button1_Click(sender, e);
                     }
@@ -395,7 +395,9 @@ namespace NorveNex.GuiControls
                 objpre.SetXmlContents("CompactView", "false");
                 objpre.SetXmlContents("ChangeView", "true");
                 Preferences.CurrentUser = CurrentUser;
-                foreach (Form frm in Application.OpenForms)
+                // A copy is walked: closing a window also closes the mic overlay, which changes
+                // OpenForms.
+                foreach (Form frm in new System.Collections.ArrayList(Application.OpenForms))
                 {
                     if (frm.Name == "MessageWindow")
                     {
@@ -439,7 +441,7 @@ namespace NorveNex.GuiControls
             if (menu.Items.Count > 0)
             {
                 // Each pass removes the last item in the menu.
-                for (int j = 0; j <= menu.Items.Count - 1; j++)
+                for (int j = menu.Items.Count - 1; j >= 0; j--)
                 {
                     menu.Items.RemoveAt(menu.Items.Count - 1);
                 }
@@ -479,11 +481,11 @@ namespace NorveNex.GuiControls
                     objpre.SetXmlContents("Lang", "US English");
                     if (Preferences.LangAutoDetect == "true")
                     {
-                        Language_Select(Preferences.Lang, intmic);
+                        Language_Select(Preferences.Lang, intlang);
                     }
                     else
                     {
-                        Language_Select(comboSourceLang.Text, intmic);
+                        Language_Select(comboSourceLang.Text, intlang);
                     }
                 }
                 else

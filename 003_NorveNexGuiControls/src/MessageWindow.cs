@@ -60,11 +60,11 @@ namespace NorveNex.GuiControls
                 {
                     if (Preferences.LangAutoDetect == "true")
                     {
-                        Language_Select(Preferences.Lang, nTurnOnMicIndex);
+                        Language_Select(Preferences.Lang, nLangIndex);
                     }
                     else            //-- Means in Manual mode--///
                     {
-                        Language_Select(comboSourceLang.Text, nTurnOnMicIndex);
+                        Language_Select(comboSourceLang.Text, nLangIndex);
                     }
 
 
@@ -115,7 +115,7 @@ namespace NorveNex.GuiControls
         public string[] langListNuance = { 
                                                         "en_us", "en_gb", "en_au", "es_us", "es_mx", "es_es",
 			                                "fr_fr", "fr_ca", "it_it", "de_de", "cn_ma", "zh_hk", "cn_ma", 
-			                                "ko_kr", "ja_jp", "nl_nl", "no_no", "sy_se", "da_DK", "pl_PL", 
+			                                "ko_kr", "ja_jp", "nl_nl", "no_no", "sv_se", "da_DK", "pl_PL", 
 			                                "pt_PT", "ru_RU", "af_AF", "sq_SQ", "ar_AR", "hy_HY", "az_AZ", 
 			                                "eu_EU", "be_BE", "bn_BN", "bg_BG", "ca_CA", "hr_HR", "cs_CS", 
 			                                "et_ET", "tl_TL", "fi_FI", "gl_GL", "ka_KA", "el_EL", "gu_GU", 
@@ -263,22 +263,22 @@ namespace NorveNex.GuiControls
                 }
                 Preferences.CurrentUser = roster;
 
-                if (!Preferences.CurrentUser.Jid.Server.Equals("chatserver.example"))
+                if (!foreign_jid.Server.Equals("chatserver.example"))
                 {
-                    if (Preferences.CurrentUser.Jid.Server.Equals("facebook.chatserver.example"))
+                    if (foreign_jid.Server.Equals("facebook.chatserver.example"))
                     {
                         label_norvenex.Text = "Facebook chat";
                     }
-                    else if (Preferences.CurrentUser.Jid.Server.Equals("aim.chatserver.example"))
+                    else if (foreign_jid.Server.Equals("aim.chatserver.example"))
                     {
                         label_norvenex.Text = "Aim chat";
                     }
-                    else if (Preferences.CurrentUser.Jid.Server.Equals("gtalk.chatserver.example"))
+                    else if (foreign_jid.Server.Equals("gtalk.chatserver.example"))
                     {
 
                         label_norvenex.Text = "Gmail chat";
                     }
-                    else if (Preferences.CurrentUser.Jid.Server.Equals("yahoo.chatserver.example"))
+                    else if (foreign_jid.Server.Equals("yahoo.chatserver.example"))
                     {
                         label_norvenex.Text = "Yahoo chat";
                     }
@@ -421,11 +421,11 @@ namespace NorveNex.GuiControls
                     // Modified to support Google Supported Languages
                     if (Preferences.LangAutoDetect == "true")
                     {
-                        Language_Select(Preferences.Lang, nTurnOnMicIndex);
+                        Language_Select(Preferences.Lang, nLangIndex);
                     }
                     else                //------>>>This means in Manual mode
                     {
-                        Language_Select(comboSourceLang.Text, nTurnOnMicIndex);
+                        Language_Select(comboSourceLang.Text, nLangIndex);
                     }
                 }
                 else if (Preferences.LangAutoDetect == "true")
@@ -649,31 +649,34 @@ namespace NorveNex.GuiControls
                 {
 
                     String strBuffer;
+                    // Encoded so typed markup shows as text inside the chat HTML. The message sent
+                    // below carries the raw text.
+                    string encodedText = System.Net.WebUtility.HtmlEncode(OutgoingTextBox.Text);
                     this.originalMessage = this.originalMessage + "<tr><td align='right' " +
                        "valign='top' style='color:#9e9e9e; width: 20%;'>Me : </td><td valign='top' style='" +
                        " color:#7c7c7c; width: 60%;'>" +
-                       OutgoingTextBox.Text.ToString() + "</td><td align='center' valign='top' style='" +
+                       encodedText + "</td><td align='center' valign='top' style='" +
                        " color:#b0b0b0; width: 20%;'>" + Convert.ToString(System.DateTime.Now.ToString("HH")) +
                        ":" + Convert.ToString(System.DateTime.Now.ToString("mm")) + ":" +
                        Convert.ToString(System.DateTime.Now.ToString("ss")) + "</td></tr>";
-                    this.vcOriginalMessage = this.vcOriginalMessage + "<Br><span style='color:#9e9e9e;'>me :</span>" + OutgoingTextBox.Text.ToString();
+                    this.vcOriginalMessage = this.vcOriginalMessage + "<Br><span style='color:#9e9e9e;'>me :</span>" + encodedText;
 
                     this.transChatStr = this.transChatStr + "<tr><td align='right' valign='top' " +
                         "style='color:#9e9e9e; width: 20%;'>Me : </td><td valign='top' style=' " +
-                        "color:#7c7c7c; width: 60%;'>" + OutgoingTextBox.Text.ToString() +
+                        "color:#7c7c7c; width: 60%;'>" + encodedText +
                         "</td><td align='center' valign='top' style=' color:#b0b0b0; " +
                         "width: 20%;'>" + Convert.ToString(System.DateTime.Now.ToString("HH")) + ":" +
                         Convert.ToString(System.DateTime.Now.ToString("mm")) + ":" +
                         Convert.ToString(System.DateTime.Now.ToString("ss")) + "</td></tr>";
-                    this.vcTransChatStr = this.vcTransChatStr + "<Br><span style='color:#9e9e9e;'>me :</span>" + OutgoingTextBox.Text.ToString();
+                    this.vcTransChatStr = this.vcTransChatStr + "<Br><span style='color:#9e9e9e;'>me :</span>" + encodedText;
 
                     this.allChatStr = this.allChatStr + "<tr><td align='right' valign='top' style='color:" +
                     "#9e9e9e; width: 20%;'>Me : </td><td valign='top' style=' color:#7c7c7c; width: 60%;'>" +
-                    OutgoingTextBox.Text.ToString() + "</td><td align='center' valign='top' style=' color:" +
+                    encodedText + "</td><td align='center' valign='top' style=' color:" +
                     "#b0b0b0; width: 20%;'>" + Convert.ToString(System.DateTime.Now.ToString("HH")) + ":" +
                     Convert.ToString(System.DateTime.Now.ToString("mm")) + ":" +
                     Convert.ToString(System.DateTime.Now.ToString("ss")) + "</td></tr>";
-                    this.vcAllChatStr = this.vcAllChatStr + "<Br><span style='color:#9e9e9e;'>me :</span>" + OutgoingTextBox.Text.ToString();
+                    this.vcAllChatStr = this.vcAllChatStr + "<Br><span style='color:#9e9e9e;'>me :</span>" + encodedText;
                     if (comboBox1.SelectedIndex == 0)
                     {
                         webBrowser1.DocumentText = ReturnHTML(this.originalMessage);
@@ -695,7 +698,7 @@ namespace NorveNex.GuiControls
 
 
                     strBuffer = OutgoingTextBox.Text;
-                    if (!Preferences.CurrentUser.Jid.Server.Equals("chatserver.example"))
+                    if (!foreign_jid.Server.Equals("chatserver.example"))
                     {
                         String language_to = "en";
                         language_to = langListGoogle[comboTargetLang.SelectedIndex];

@@ -58,7 +58,7 @@ namespace NorveNex.GuiControls
         /// Dictation codes for the first 22 combotemp items only (US English to Russian). Every
         /// index check against 22 refers to the length of this list.
         /// </summary>
-        public string[] langListNuance = { "en_us", "en_gb", "en_au", "es_us", "es_mx","es_es","fr_fr","fr_ca","it_it","de_de","cn_ma","zh_hk","cn_ma","ko_kr","ja_jp", "nl_nl", "no_no", "sy_se", "da_DK","pl_PL","pt_PT","ru_RU"};
+        public string[] langListNuance = { "en_us", "en_gb", "en_au", "es_us", "es_mx","es_es","fr_fr","fr_ca","it_it","de_de","cn_ma","zh_hk","cn_ma","ko_kr","ja_jp", "nl_nl", "no_no", "sv_se", "da_DK","pl_PL","pt_PT","ru_RU"};
         /// <summary>
         /// One entry for each combotemp item, 71 in all, in the same order. For example, index 9
         /// (German) gives "de" and index 24 (Arabic) gives "ar". Reordering either list breaks the
@@ -287,7 +287,21 @@ namespace NorveNex.GuiControls
 
         private void button3_Click(object sender, EventArgs e)
         {
-            TTS(RichTextBox1.Text, XmppGlobal.UserLanguage, strFemaleMale);
+            // The speech is fetched on a worker thread, so a service that is slow or unreachable
+            // neither holds the dialog nor throws out of the click.
+            string text = RichTextBox1.Text;
+            string language = XmppGlobal.UserLanguage;
+            string gender = strFemaleMale;
+            ThreadPool.QueueUserWorkItem(delegate
+            {
+                try
+                {
+                    TTS(text, language, gender);
+                }
+                catch (Exception)
+                {
+                }
+            });
         }
 
         private void button1_MouseHover(object sender, EventArgs e)
@@ -353,8 +367,10 @@ namespace NorveNex.GuiControls
 
                 this.Close();
             }
-            catch (Exception)
-            { }
+            catch (Exception ex)
+            {
+                System.Windows.Forms.MessageBox.Show(ex.Message.ToString());
+            }
 
         }
 
@@ -389,13 +405,17 @@ namespace NorveNex.GuiControls
 
         protected override bool ProcessCmdKey(ref System.Windows.Forms.Message msg, Keys keyData)
         {
-            // Ctrl+R toggles the test recording the same way a click on button1 does. Returning
-            // true keeps the key from reaching other controls.
+            // Ctrl+R toggles the test recording the same way a click on button1 does, and does
+            // nothing while that button is disabled. Returning true keeps the key from reaching
+            // other controls.
             if (keyData == (Keys.Control | Keys.R))
             {
                 object s = new object();
                 EventArgs ea = new EventArgs();
-                button1_Click(s, ea);
+                if (button1.Enabled)
+                {
+                    button1_Click(s, ea);
+                }
                 return true;
             }
             return base.ProcessCmdKey(ref msg, keyData);
@@ -783,102 +803,144 @@ namespace NorveNex.GuiControls
                                       {
                                           int offset = 0;
                                           string responseFromServer = "";
-                                          HttpWebRequest request = (HttpWebRequest)WebRequest.Create(
-                                              ConfigurationSettings.AppSettings["DictationURL"] + "/NMDPAsrCmdServlet/dictation?" +
-                                              "appId=YOUR_NUANCE_APP_ID" +
-                                              "&appKey=YOUR_NUANCE_APP_KEY" +
-                                              "&id=garrerextest");
-                                          request.Proxy = null;
-                                          // The callback is process-wide in ServicePointManager.
-                                          // It accepts a certificate only when there are no SSL
-                                          // policy errors.
-                                          ServicePointManager.ServerCertificateValidationCallback +=
-                                              ValidateServerCertificate;
-                                          request.Method = "POST";
-                                          request.ContentType = "audio/x-wav;codec=pcm;bit=16;rate=16000";
-                                          request.Accept = "text/plain";
-                                          // Chunked sending lets audio be written to the request
-                                          // stream while recording goes on, before the total
-                                          // length is known.
-                                          request.SendChunked = true;
-                                          // The dictation language travels in this header, e.g.
-                                          // "de_de" when German is selected.
-                                          request.Headers.Add("Accept-Language:" + asrLang);
-                                          Stream output = request.GetRequestStream();
-                                          // Start(true) loops the capture buffer, so recording
-                                          // keeps overwriting the halves while they are read.
-                                          _dwCapBuffer.Start(true);
-                                          while (IsReady)
-                                          {
-                                              // This blocks until a half is full. After IsReady is
-                                              // cleared, the loop ends only at the next
-                                              // notification, up to one half (about a second)
-                                              // later.
-                                              _resetEvent.WaitOne();
-                                              // Read returns a byte array of _dwOutputBufferSize
-                                              // bytes starting at offset.
-                                              byte[] result = (byte[])_dwCapBuffer.Read(offset, typeof(byte), LockFlag.None, new[] { _dwOutputBufferSize });
-                                              if (result.Length > 0)
-                                              {
-                                                  output.Write(result, 0, result.Length);
-                                              }
-                                              // The offset alternates 0, 32768, 0 and so on. Each
-                                              // read therefore takes the half the capture cursor
-                                              // has just finished, matching the two notification
-                                              // points set in TurnMic.
-                                              offset = (offset + _dwOutputBufferSize) % _dwCaptureBufferSize;
-                                          }
-                                          _dwCapBuffer.Stop();
-                                          output.Close();
                                           try
                                           {
-                                              WebClient c = new WebClient();
-                                              c.DownloadData(ConfigurationSettings.AppSettings["VoiceHubURL"] + "/incrementasr?key=" + HttpUtility.UrlEncode("YOUR_INCREMENT_KEY", Encoding.UTF8));
-
-                                              // The response is requested only after the request
-                                              // stream is closed, that is, after recording stops.
-                                              WebResponse response = request.GetResponse();
-                                              if (((HttpWebResponse)response).StatusDescription.Contains("OK"))
+                                              HttpWebRequest request = (HttpWebRequest)WebRequest.Create(
+                                                  ConfigurationSettings.AppSettings["DictationURL"] + "/NMDPAsrCmdServlet/dictation?" +
+                                                  "appId=YOUR_NUANCE_APP_ID" +
+                                                  "&appKey=YOUR_NUANCE_APP_KEY" +
+                                                  "&id=garrerextest");
+                                              request.Proxy = null;
+                                              // The callback is process-wide in ServicePointManager.
+                                              // It accepts a certificate only when there are no SSL
+                                              // policy errors.
+                                              ServicePointManager.ServerCertificateValidationCallback +=
+                                                  ValidateServerCertificate;
+                                              request.Method = "POST";
+                                              request.ContentType = "audio/x-wav;codec=pcm;bit=16;rate=16000";
+                                              request.Accept = "text/plain";
+                                              // Chunked sending lets audio be written to the request
+                                              // stream while recording goes on, before the total
+                                              // length is known.
+                                              request.SendChunked = true;
+                                              // The dictation language travels in this header, e.g.
+                                              // "de_de" when German is selected.
+                                              request.Headers.Add("Accept-Language:" + asrLang);
+                                              Stream output;
+                                              // A recording turned off and on again within one
+                                              // notification waits here until the previous one has
+                                              // left its loop and stopped the buffer.
+                                              lock (_dwCapBuffer)
                                               {
-                                                  output = response.GetResponseStream();
-                                                  StreamReader respStream = new StreamReader(output);
-                                                  // Only the first line of the reply is shown as the
-                                                  // recognized text.
-                                                  responseFromServer = respStream.ReadLine();
-                                                  respStream.Close();
-                                                  // This runs on the worker thread. BeginInvoke hands
-                                                  // the RichTextBox updates to the UI thread.
-                                                  MethodInvoker mi = delegate
+                                                  output = request.GetRequestStream();
+                                                  // Start(true) loops the capture buffer, so recording
+                                                  // keeps overwriting the halves while they are read.
+                                                  _dwCapBuffer.Start(true);
+                                                  try
                                                   {
-                                                      this.RichTextBox1.Text = responseFromServer;
-                                                      this.RichTextBox1.SelectionStart = RichTextBox1.Text.Length;
-                                                      this.RichTextBox1.ScrollToCaret();
-                                                  };
-                                                  this.BeginInvoke(mi);
-                                                  output.Close();
+                                                      while (IsReady && t == Thread.CurrentThread)
+                                                      {
+                                                          // This blocks until a half is full. After IsReady is
+                                                          // cleared, the loop ends only at the next
+                                                          // notification, up to one half (about a second)
+                                                          // later.
+                                                          _resetEvent.WaitOne();
+                                                          // Read returns a byte array of _dwOutputBufferSize
+                                                          // bytes starting at offset.
+                                                          byte[] result = (byte[])_dwCapBuffer.Read(offset, typeof(byte), LockFlag.None, new[] { _dwOutputBufferSize });
+                                                          if (result.Length > 0)
+                                                          {
+                                                              output.Write(result, 0, result.Length);
+                                                          }
+                                                          // The offset alternates 0, 32768, 0 and so on. Each
+                                                          // read therefore takes the half the capture cursor
+                                                          // has just finished, matching the two notification
+                                                          // points set in TurnMic.
+                                                          offset = (offset + _dwOutputBufferSize) % _dwCaptureBufferSize;
+                                                      }
+                                                  }
+                                                  finally
+                                                  {
+                                                      _dwCapBuffer.Stop();
+                                                      output.Close();
+                                                  }
                                               }
-                                              else
+                                              try
                                               {
-                                                  output = response.GetResponseStream();
-                                                  StreamReader reader = new StreamReader(output);
-                                                  responseFromServer = reader.ReadToEnd();
-                                                  reader.Close();
-                                                  MethodInvoker mi = delegate
+                                                  // The counter is only told of the use: the recognised
+                                                  // text is fetched even when it cannot be reached.
+                                                  try
                                                   {
-                                                      this.RichTextBox1.Text += "Unable to recognize speech, please say again ";
-                                                  };
-                                                  this.BeginInvoke(mi);
-                                                  output.Close();
-                                              }
+                                                      WebClient c = new WebClient();
+                                                      c.DownloadData(ConfigurationSettings.AppSettings["VoiceHubURL"] + "/incrementasr?key=" + HttpUtility.UrlEncode("YOUR_INCREMENT_KEY", Encoding.UTF8));
+                                                  }
+                                                  catch (Exception)
+                                                  {
+                                                  }
 
-                                              response.Close();
+                                                  // The response is requested only after the request
+                                                  // stream is closed, that is, after recording stops.
+                                                  WebResponse response = request.GetResponse();
+                                                  if (((HttpWebResponse)response).StatusDescription.Contains("OK"))
+                                                  {
+                                                      output = response.GetResponseStream();
+                                                      StreamReader respStream = new StreamReader(output);
+                                                      // Only the first line of the reply is shown as the
+                                                      // recognized text.
+                                                      responseFromServer = respStream.ReadLine();
+                                                      respStream.Close();
+                                                      // This runs on the worker thread. BeginInvoke hands
+                                                      // the RichTextBox updates to the UI thread.
+                                                      MethodInvoker mi = delegate
+                                                      {
+                                                          this.RichTextBox1.Text = responseFromServer;
+                                                          this.RichTextBox1.SelectionStart = RichTextBox1.Text.Length;
+                                                          this.RichTextBox1.ScrollToCaret();
+                                                      };
+                                                      this.BeginInvoke(mi);
+                                                      output.Close();
+                                                  }
+                                                  else
+                                                  {
+                                                      output = response.GetResponseStream();
+                                                      StreamReader reader = new StreamReader(output);
+                                                      responseFromServer = reader.ReadToEnd();
+                                                      reader.Close();
+                                                      MethodInvoker mi = delegate
+                                                      {
+                                                          this.RichTextBox1.Text += "Unable to recognize speech, please say again ";
+                                                      };
+                                                      this.BeginInvoke(mi);
+                                                      output.Close();
+                                                  }
+
+                                                  response.Close();
+                                              }
+                                              catch (Exception)
+                                              {
+                                                  {
+                                                      MethodInvoker mi = delegate
+                                                      {
+
+                                                          this.RichTextBox1.Text += "\nERROR: Could not recognize speech, please repeat";
+                                                      };
+                                                      this.BeginInvoke(mi);
+                                                  }
+                                              }
                                           }
                                           catch (Exception)
                                           {
+                                              // The request could not be sent, or the connection
+                                              // dropped: a recording still on is turned off as its
+                                              // button would. A closed dialog is left alone.
+                                              if (!IsDisposed)
                                               {
                                                   MethodInvoker mi = delegate
                                                   {
-
+                                                      if (IsReady)
+                                                      {
+                                                          button1_Click(null, null);
+                                                      }
                                                       this.RichTextBox1.Text += "\nERROR: Could not recognize speech, please repeat";
                                                   };
                                                   this.BeginInvoke(mi);
@@ -898,6 +960,16 @@ namespace NorveNex.GuiControls
                 label3.Text = "Turn Mic On";
                 btn.Image = XmppImages.mic1_normal;
             }
+        }
+
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            // A test recording still running is turned off with the dialog, as its button would.
+            if (IsReady)
+            {
+                button1_Click(null, null);
+            }
+            base.OnFormClosed(e);
         }
 
         private void endMic(object sender, MicOffEventArgs e)

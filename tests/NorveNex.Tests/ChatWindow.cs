@@ -21,6 +21,8 @@ namespace NorveNex.Tests
         protected JabberClient bob;
         protected MessageWindow window;
         protected Message atBob;
+        protected string messageBox;
+        private Timer messageBoxCloser = new Timer();
 
         public ChatWindow(string peer, string server)
         {
@@ -35,6 +37,8 @@ namespace NorveNex.Tests
 
         public virtual void Dispose()
         {
+            messageBoxCloser.Dispose();
+            SpeechRecorder.Refuse = null;
             if (window != null)
             {
                 window.Dispose();
@@ -56,6 +60,26 @@ namespace NorveNex.Tests
             XmppGlobal.Messaging.OnMessage += delegate(object sender, Message msg) { window.IncomingMessage(msg); };
             window.Show();
             Application.DoEvents();
+        }
+
+        /// <summary>
+        /// From now on each message box is closed as it comes up, and its caption kept.
+        /// </summary>
+        protected void CloseMessageBoxes()
+        {
+            messageBoxCloser.Interval = 100;
+            messageBoxCloser.Tick += delegate
+            {
+                foreach (Form form in new System.Collections.ArrayList(Application.OpenForms))
+                {
+                    if (form.GetType().Name == "MessageBoxForm")
+                    {
+                        messageBox = form.Text;
+                        form.Close();
+                    }
+                }
+            };
+            messageBoxCloser.Start();
         }
 
         protected T Find<T>(string name) where T : Control

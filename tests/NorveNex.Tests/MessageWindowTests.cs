@@ -26,6 +26,10 @@ namespace NorveNex.Tests
             Assert.Equal("", Find<TextBox>("OutgoingTextBox").Text);
             Assert.Contains("Hello Bob", window.originalMessage);
             Assert.Contains("Hello Bob", window.allChatStr);
+
+            Type("1 < 2 & 3");
+            Assert.Equal("1 < 2 & 3", WaitAtBob("1").Body);
+            Assert.Contains(">1 &lt; 2 &amp; 3<", window.originalMessage);
         }
 
         [Fact]
@@ -36,6 +40,9 @@ namespace NorveNex.Tests
             Assert.Contains("How are you?", window.originalMessage);
             Assert.Contains("How are you?", window.transChatStr);
             Assert.Contains("How are you?", window.allChatStr);
+            FromPeer(Alice, "<b>fine</b>");
+            Peer.WaitFor(() => window.lastMessage == "<b>fine</b>");
+            Assert.Contains("&lt;b&gt;fine&lt;/b&gt;", window.originalMessage);
 
             Find<Button>("button2").PerformClick();
             Assert.Equal("", window.originalMessage);
@@ -156,6 +163,19 @@ namespace NorveNex.Tests
         }
 
         [Fact]
+        public void WindowOnAContactOutsideTheRosterIsSetUp()
+        {
+            CloseMessageBoxes();
+            using (MessageWindow stranger = new MessageWindow(new JID("carol@chatserver.example")))
+            {
+                stranger.Show();
+                Assert.Null(messageBox);
+                Assert.Equal(71, ((ComboBox)stranger.Controls.Find("comboSourceLang", true)[0]).Items.Count);
+                Assert.Equal("Chatting with carol@chatserver.example", stranger.Controls.Find("ChattingWith", true)[0].Text);
+            }
+        }
+
+        [Fact]
         public void CompactViewButtonIsAddedOnlyInCompactView()
         {
             Assert.Equal(0, ActiveButtons.Controls.ActiveMenu.GetInstance(window).Items.Count);
@@ -167,10 +187,13 @@ namespace NorveNex.Tests
                 compact.Show();
                 ActiveButtons.Controls.IActiveMenu menu = ActiveButtons.Controls.ActiveMenu.GetInstance(compact);
                 Assert.Equal(1, menu.Items.Count);
+                new Foreground().Show();
                 compact.Controls.OfType<ActiveButtons.Controls.ActiveButton>().Single().PerformClick();
                 Assert.False(Preferences.CompactView);
                 Assert.Equal(0, menu.Items.Count);
                 Assert.False(compact.Visible);
+                Assert.False(window.Visible);
+                Assert.Null(Application.OpenForms["Foreground"]);
             }
         }
     }

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using System.Xml;
 using NorveNex.GuiControls;
@@ -8,13 +9,37 @@ using Xunit;
 
 namespace NorveNex.Tests
 {
-    public class PreferencesWindowTests
+    public class PreferencesWindowTests : IDisposable
     {
-        [Fact]
-        public void ListsTheDevicesAndOkSavesEveryValue()
+        public PreferencesWindowTests()
         {
             File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "..", "003_NorveNexGuiControls", "Preferences.xml"),
                 Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Preferences.xml"), true);
+            Environment.SetEnvironmentVariable("NORVENEX_MIC_WAV", SpeechRecorder.SpokenSentence());
+            SpeechRecorder.Requests.Clear();
+        }
+
+        public void Dispose()
+        {
+            SpeechRecorder.Refuse = null;
+        }
+
+        private static T Find<T>(Form window, string name) where T : Control
+        {
+            return (T)window.Controls.Find(name, true)[0];
+        }
+
+        private static int Recordings()
+        {
+            lock (SpeechRecorder.Requests)
+            {
+                return SpeechRecorder.Requests.Count(r => r.StartsWith("/incrementasr"));
+            }
+        }
+
+        [Fact]
+        public void ListsTheDevicesAndOkSavesEveryValue()
+        {
             PreferencesWindow window = new PreferencesWindow();
             window.Show();
             Application.DoEvents();
@@ -25,6 +50,8 @@ namespace NorveNex.Tests
             video.SelectedIndex = 1;
             Peer.WaitFor(() => ((PictureBox)window.Controls.Find("imgVideo", true)[0]).Image != null);
 
+            ((ComboBox)window.Controls.Find("comboSourceLang", true)[0]).SelectedIndex = 17;
+            Assert.Equal("sv_se", window.asrLang);
             ((ComboBox)window.Controls.Find("comboSourceLang", true)[0]).SelectedIndex = 9;
             ((RadioButton)window.Controls.Find("radioButton1", true)[0]).Checked = true;
             ((Button)window.Controls.Find("OK_Button", true)[0]).PerformClick();
@@ -42,24 +69,82 @@ namespace NorveNex.Tests
         [Fact]
         public void TestMicRecognisesAndPlayReadsItBack()
         {
-            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "..", "003_NorveNexGuiControls", "Preferences.xml"),
-                Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Preferences.xml"), true);
-            Environment.SetEnvironmentVariable("NORVENEX_MIC_WAV", SpeechRecorder.SpokenSentence());
             using (PreferencesWindow window = new PreferencesWindow())
             {
                 window.Show();
                 Application.DoEvents();
-                Button mic = (Button)window.Controls.Find("button1", true)[0];
-                RichTextBox text = (RichTextBox)window.Controls.Find("RichTextBox1", true)[0];
+                Button mic = Find<Button>(window, "button1");
+                RichTextBox text = Find<RichTextBox>(window, "RichTextBox1");
                 text.Text = "";
                 mic.PerformClick();
-                System.Threading.Thread.Sleep(3500);
+                Thread.Sleep(3500);
                 mic.PerformClick();
                 Peer.WaitFor(() => text.Text.Trim().Length > 0);
                 Assert.DoesNotContain("recognize", text.Text);
 
-                ((Button)window.Controls.Find("button3", true)[0]).PerformClick();
-                Assert.Equal("/speak?lang=en_f&text=" + System.Web.HttpUtility.UrlEncode(text.Text), SpeechRecorder.Last());
+                Find<Button>(window, "button3").PerformClick();
+                Peer.WaitFor(() => SpeechRecorder.Last() == "/speak?lang=en_f&text=" + System.Web.HttpUtility.UrlEncode(text.Text));
+            }
+        }
+
+        [Fact]
+        public void MicTurnedOffAndOnAgainEndsTheFirstRecording()
+        {
+            using (PreferencesWindow window = new PreferencesWindow())
+            {
+                window.Show();
+                Application.DoEvents();
+                Button mic = Find<Button>(window, "button1");
+                mic.PerformClick();
+                Thread.Sleep(1500);
+                mic.PerformClick();
+                mic.PerformClick();
+                Peer.WaitFor(() => Recordings() == 1);
+                Thread.Sleep(2000);
+                mic.PerformClick();
+                Peer.WaitFor(() => Recordings() == 2);
+            }
+        }
+
+        [Fact]
+        public void ClosingTheDialogEndsItsRecording()
+        {
+            PreferencesWindow window = new PreferencesWindow();
+            window.Show();
+            Application.DoEvents();
+            Find<Button>(window, "button1").PerformClick();
+            Thread.Sleep(1500);
+            window.Close();
+            Assert.Null(Application.OpenForms["Foreground"]);
+            Peer.WaitFor(() => Recordings() == 1);
+        }
+
+        [Fact]
+        public void PlayWithTheSpeechServiceDownLeavesTheDialogUsable()
+        {
+            SpeechRecorder.Refuse = "/speak";
+            using (PreferencesWindow window = new PreferencesWindow())
+            {
+                window.Show();
+                Application.DoEvents();
+                Find<RichTextBox>(window, "RichTextBox1").Text = "hello";
+                Find<Button>(window, "button3").PerformClick();
+                Peer.WaitFor(() => SpeechRecorder.Last() == "/speak?lang=en_f&text=hello");
+            }
+        }
+
+        [Fact]
+        public void FailedTestRecordingTurnsTheMicOffAndSaysSo()
+        {
+            new Preferences().SetXmlContents("TurnOnMic_index", "3");
+            using (PreferencesWindow window = new PreferencesWindow())
+            {
+                window.Show();
+                Application.DoEvents();
+                Find<Button>(window, "button1").PerformClick();
+                Peer.WaitFor(() => Find<RichTextBox>(window, "RichTextBox1").Text.Contains("ERROR"));
+                Assert.Equal("Turn Mic On", Find<Label>(window, "label3").Text);
+                Assert.Null(Application.OpenForms["Foreground"]);
             }
         }
     }

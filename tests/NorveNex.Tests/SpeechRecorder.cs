@@ -16,6 +16,11 @@ namespace NorveNex.Tests
     {
         public static readonly List<string> Requests = new List<string>();
 
+        /// <summary>
+        /// Requests whose path starts with this are answered 503, as by a service that is down.
+        /// </summary>
+        public static string Refuse;
+
         static SpeechRecorder()
         {
             HttpListener listener = new HttpListener();
@@ -30,7 +35,16 @@ namespace NorveNex.Tests
                     {
                         Requests.Add(context.Request.RawUrl);
                     }
-                    byte[] audio = new WebClient().DownloadData("http://127.0.0.1:8095" + context.Request.RawUrl);
+                    if (Refuse != null && context.Request.RawUrl.StartsWith(Refuse))
+                    {
+                        context.Response.StatusCode = 503;
+                        context.Response.Close();
+                        continue;
+                    }
+                    // The usage counter is answered here: passed on, it would wait for a third
+                    // connection to the service while the program's dictation holds two.
+                    byte[] audio = context.Request.RawUrl.StartsWith("/incrementasr") ? new byte[0]
+                        : new WebClient().DownloadData("http://127.0.0.1:8095" + context.Request.RawUrl);
                     context.Response.OutputStream.Write(audio, 0, audio.Length);
                     context.Response.Close();
                 }

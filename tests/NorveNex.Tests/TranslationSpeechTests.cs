@@ -95,5 +95,53 @@ namespace NorveNex.Tests
             Assert.Null(Application.OpenForms["Foreground"]);
             Peer.WaitFor(() => Find<TextBox>("OutgoingTextBox").Text.Trim().Length > 0);
         }
+
+        [Fact]
+        public void RecognisedWordsArriveWhenTheUsageCounterIsDown()
+        {
+            Environment.SetEnvironmentVariable("NORVENEX_MIC_WAV", SpeechRecorder.SpokenSentence());
+            SpeechRecorder.Refuse = "/incrementasr";
+            Button mic = Find<Button>("button1");
+            mic.PerformClick();
+            Thread.Sleep(3500);
+            mic.PerformClick();
+            Peer.WaitFor(() => Find<TextBox>("OutgoingTextBox").Text.Trim().Length > 0);
+            Assert.DoesNotContain("recognize", Find<RichTextBox>("richTextBox2").Text);
+        }
+    }
+
+    /// <summary>
+    /// The saved microphone is a fourth capture device, which this machine does not have.
+    /// </summary>
+    public class MissingMicTests : ChatWindow
+    {
+        public MissingMicTests() : base("bob", "chatserver.example")
+        {
+            new Preferences().SetXmlContents("TurnOnMic_index", "3");
+            OpenWindow("alice", "chatserver.example", "bob@chatserver.example");
+        }
+
+        [Fact]
+        public void LanguageFollowsTheLanguageIndexNotTheMicIndex()
+        {
+            Assert.Equal("Translation language set to en", Find<Label>("label1").Text);
+            XmppGlobal.UserLanguage = "";
+            window.LnagChange = true;
+            Assert.Equal("en", XmppGlobal.UserLanguage);
+            XmppGlobal.UserLanguage = "";
+            window.PageActive();
+            Assert.Equal("en", XmppGlobal.UserLanguage);
+        }
+
+        [Fact]
+        public void FailedRecordingTurnsTheMicOffAndSaysSo()
+        {
+            CloseMessageBoxes();
+            Button mic = Find<Button>("button1");
+            mic.PerformClick();
+            Peer.WaitFor(() => messageBox == "GarreRex Messenger");
+            Assert.Same(XmppImages.mic1_normal, mic.BackgroundImage);
+            Assert.Null(Application.OpenForms["Foreground"]);
+        }
     }
 }
