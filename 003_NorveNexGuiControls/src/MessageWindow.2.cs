@@ -389,7 +389,7 @@ namespace NorveNex.GuiControls
                     mciSendString("play MediaFile repeat", null, 0, System.IntPtr.Zero);
                     if (Preferences.UserType == "facebook")
                     {
-                        sVideoRequest = Convert.ToString(ConfigurationSettings.AppSettings["videoURL"].ToString()) + "?me=" + XmppGlobal.Connection.Username.ToString() + "&you=" + this.ChattingWith.Text.Replace("Chatting with ", "").ToString() + "&key=" + Decryptdata(key);
+                        sVideoRequest = Convert.ToString(ConfigurationSettings.AppSettings["videoURL"].ToString()) + "?me=" + XmppGlobal.Connection.Username.ToString() + "&you=" + System.Web.HttpUtility.UrlEncode(this.ChattingWith.Text.Replace("Chatting with ", "").ToString()) + "&key=" + Decryptdata(key);
                     }
                     else
                     {   
@@ -408,7 +408,7 @@ namespace NorveNex.GuiControls
                     mciSendString("play MediaFile", null, 0, System.IntPtr.Zero);
                     if (Preferences.UserType == "facebook")
                     {
-                        sVideoRequest = Convert.ToString(ConfigurationSettings.AppSettings["videoURL"].ToString()) + "?me=" + XmppGlobal.Connection.Username.ToString() + "&you=" + this.ChattingWith.Text.Replace("Chatting with ", "").ToString() + "&key=" + Decryptdata(key);
+                        sVideoRequest = Convert.ToString(ConfigurationSettings.AppSettings["videoURL"].ToString()) + "?me=" + XmppGlobal.Connection.Username.ToString() + "&you=" + System.Web.HttpUtility.UrlEncode(this.ChattingWith.Text.Replace("Chatting with ", "").ToString()) + "&key=" + Decryptdata(key);
                     }
                     else
                     {

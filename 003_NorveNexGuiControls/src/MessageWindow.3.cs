@@ -867,7 +867,7 @@ public void Language_Select(string Language, int index)
 
             try
             {
-                if (strFemaleMale != "Female")
+                if (strFemaleMale != "female")
                 {
                     button4.Cursor = Cursors.Hand;
                     button4.BackColor = Color.Transparent;
@@ -882,7 +882,7 @@ public void Language_Select(string Language, int index)
             
             try
             {
-                if (strFemaleMale != "Male")
+                if (strFemaleMale != "male")
                 {
                     button5.Cursor = Cursors.Hand;
                     button5.BackColor = Color.Transparent;
@@ -973,7 +973,7 @@ public void Language_Select(string Language, int index)
         {
             try
             {
-                if (strFemaleMale != "Female")
+                if (strFemaleMale != "male")
                 {
                     button12.Cursor = Cursors.Hand;
                     button12.BackColor = Color.Transparent;
@@ -987,7 +987,7 @@ public void Language_Select(string Language, int index)
         {
             try
             {
-                if (strFemaleMale != "Male")
+                if (strFemaleMale != "female")
                 {
                     button13.Cursor = Cursors.Hand;
                     button13.BackColor = Color.Transparent;

@@ -406,11 +406,8 @@ namespace NorveNex.GuiControls
                     }
                 }
                 Process thisProc = Process.GetCurrentProcess();
-                Process[] running = Process.GetProcessesByName(thisProc.ProcessName);
-                Process p = running[0];
-                // The main window of the first process with this process name receives
-                // RF_ActivePage.
-                SendMessage(p.MainWindowHandle, RF_ActivePage, new IntPtr(0), new IntPtr(0));
+                // The main window of this process receives RF_ActivePage.
+                SendMessage(thisProc.MainWindowHandle, RF_ActivePage, new IntPtr(0), new IntPtr(0));
             
         }
 

@@ -327,7 +327,7 @@ namespace NorveNex.GuiControls
 
         private void button1_MouseLeave(object sender, EventArgs e)
         {
-            if (button1.Image == XmppImages.mic1_normal)
+            if (button1.Image == XmppImages.mic1_hover)
             {
                 button1.Cursor = Cursors.Hand;
                 button1.Image = XmppImages.mic1_normal;
@@ -357,12 +357,10 @@ namespace NorveNex.GuiControls
                     // compares it with "true".
                     objPref.SetXmlContents("LangAutoDetect", radioButton1.Checked.ToString().ToLower());
 
-                    // Sends RF_ActivePage to the main window of the first process found with this
-                    // process's name. The receiver must handle that message number.
+                    // Sends RF_ActivePage to the main window of this process. The receiver must
+                    // handle that message number.
                     Process curProcess = Process.GetCurrentProcess();
-                    Process[] procList = Process.GetProcessesByName(curProcess.ProcessName);
-                    Process pre = procList[0];
-                    SendMessage(pre.MainWindowHandle, RF_ActivePage, IntPtr.Zero, IntPtr.Zero);
+                    SendMessage(curProcess.MainWindowHandle, RF_ActivePage, IntPtr.Zero, IntPtr.Zero);
                 
 
                 this.Close();
@@ -449,10 +447,14 @@ namespace NorveNex.GuiControls
             try
             {
                 // Index 0 is the "None" entry added in Load, so only a real device starts the
-                // webcam.
+                // webcam, and "None" stops it again.
                 if (comboVideo.SelectedIndex > 0)
                 {
                     webcam.Start();
+                }
+                else
+                {
+                    webcam.Stop();
                 }
             }
             catch (Exception)

@@ -28,5 +28,10 @@ namespace NorveNex.GuiControls
             webcam.TimeToCapture_milliseconds = 30;
             webcam.Start(0);
         }
+
+        public void Stop()
+        {
+            webcam.Stop();
+        }
     }
 }

@@ -31,22 +31,29 @@ namespace NorveNex.Tests
                 while (true)
                 {
                     HttpListenerContext context = listener.GetContext();
-                    lock (Requests)
+                    // A caller that has gone away costs its answer, not the recorder.
+                    try
                     {
-                        Requests.Add(context.Request.RawUrl);
-                    }
-                    if (Refuse != null && context.Request.RawUrl.StartsWith(Refuse))
-                    {
-                        context.Response.StatusCode = 503;
+                        lock (Requests)
+                        {
+                            Requests.Add(context.Request.RawUrl);
+                        }
+                        if (Refuse != null && context.Request.RawUrl.StartsWith(Refuse))
+                        {
+                            context.Response.StatusCode = 503;
+                            context.Response.Close();
+                            continue;
+                        }
+                        // The usage counter is answered here: passed on, it would wait for a third
+                        // connection to the service while the program's dictation holds two.
+                        byte[] audio = context.Request.RawUrl.StartsWith("/incrementasr") ? new byte[0]
+                            : new WebClient().DownloadData("http://127.0.0.1:8095" + context.Request.RawUrl);
+                        context.Response.OutputStream.Write(audio, 0, audio.Length);
                         context.Response.Close();
-                        continue;
                     }
-                    // The usage counter is answered here: passed on, it would wait for a third
-                    // connection to the service while the program's dictation holds two.
-                    byte[] audio = context.Request.RawUrl.StartsWith("/incrementasr") ? new byte[0]
-                        : new WebClient().DownloadData("http://127.0.0.1:8095" + context.Request.RawUrl);
-                    context.Response.OutputStream.Write(audio, 0, audio.Length);
-                    context.Response.Close();
+                    catch (Exception)
+                    {
+                    }
                 }
             }) { IsBackground = true }.Start();
         }
