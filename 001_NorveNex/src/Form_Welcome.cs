@@ -210,10 +210,16 @@ namespace NorveNex
         {
             try
             {
-                // If Disconnect throws, the catch swallows the exception. Logout is already 1, but
-                // the users are not cleared and the form stays shown.
+                // A connection that has already dropped may throw on Disconnect; the users are
+                // cleared and the form hidden all the same.
                 logout = 1;
-                XmppGlobal.Connection.Disconnect();
+                try
+                {
+                    XmppGlobal.Connection.Disconnect();
+                }
+                catch (Exception)
+                {
+                }
                 Preferences.CurrentUser1 = null;
                 Preferences.CurrentUser = null;
                 base.Hide();
