@@ -4,4 +4,4 @@
 cd "$(dirname "$0")"
 dotnet build NorveNex.sln -v q -nologo || exit 1
 . stubs/start.sh
-(cd 001_NorveNex/bin/Debug/net48 && mono NorveNex.exe)
+(cd NorveNex/bin/Debug/net48 && mono NorveNex.exe)

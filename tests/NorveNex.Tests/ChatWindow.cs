@@ -26,7 +26,7 @@ namespace NorveNex.Tests
 
         public ChatWindow(string peer, string server)
         {
-            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "..", "003_NorveNexGuiControls", "Preferences.xml"),
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "..", "NorveNex.GuiControls", "Preferences.xml"),
                 Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Preferences.xml"), true);
             Preferences.UserType = server == "chat.facebook.com" ? "facebook" : "xmpp";
             XmppObjs.XmppGlobalobj = null;

@@ -13,7 +13,7 @@ namespace NorveNex.Tests
     {
         public PreferencesWindowTests()
         {
-            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "..", "003_NorveNexGuiControls", "Preferences.xml"),
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "..", "NorveNex.GuiControls", "Preferences.xml"),
                 Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Preferences.xml"), true);
             Environment.SetEnvironmentVariable("NORVENEX_MIC_WAV", SpeechRecorder.SpokenSentence());
             SpeechRecorder.Requests.Clear();
