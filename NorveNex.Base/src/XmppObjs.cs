@@ -11,7 +11,7 @@ namespace NorveNex.Base.MultipleServerChatHandling.ConnectionsData
                 // Every read builds and returns a new connection object and replaces the stored
                 // one, so callers should keep the result rather than read this property again.
                 XmppObjLocaltemp = new XmppGlobal();
-                initConncetion(XmppObjLocaltemp);
+                initConnection(XmppObjLocaltemp);
                 return XmppObjLocaltemp;
             }
         }
@@ -29,7 +29,7 @@ namespace NorveNex.Base.MultipleServerChatHandling.ConnectionsData
                 if (XmppObj == null)
                 {
                     XmppObj = new XmppGlobal();
-                    initConncetion(XmppObj);
+                    initConnection(XmppObj);
                 }
                 return XmppObj;
             }
@@ -46,7 +46,7 @@ namespace NorveNex.Base.MultipleServerChatHandling.ConnectionsData
                 if (XmppObjGarreRex == null)
                 {
                     XmppObjGarreRex = new XmppGlobal();
-                    initConncetion(XmppObjGarreRex);
+                    initConnection(XmppObjGarreRex);
                 }
                 return XmppObjGarreRex;
             }
@@ -103,7 +103,7 @@ namespace NorveNex.Base.MultipleServerChatHandling.ConnectionsData
         /// Gives every part a reference back to the same owning object, so parts created here all
         /// share one connection.
         /// </summary>
-        static void initConncetion(XmppGlobal XmppGlobalobj)
+        static void initConnection(XmppGlobal XmppGlobalobj)
         {
             XmppGlobalobj.connection = new Connection(XmppGlobalobj);
             XmppGlobalobj.debug = new Debug(XmppGlobalobj);

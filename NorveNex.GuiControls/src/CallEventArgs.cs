@@ -12,10 +12,10 @@ namespace NorveNex.GuiControls
     public class CallEventArgs : EventArgs
     {
         DialogResult frmresult;
-        Message Mssage;
-        public CallEventArgs(Message Message1, DialogResult frmrst)
+        Message message;
+        public CallEventArgs(Message message, DialogResult frmrst)
         {
-            this.Mssage = Message1;
+            this.message = message;
             this.frmresult = frmrst;
         }
         public DialogResult FrmResult
@@ -24,7 +24,7 @@ namespace NorveNex.GuiControls
         }
         public Message msg
         {
-            get { return this.Mssage; }
+            get { return this.message; }
         }
     }
 }

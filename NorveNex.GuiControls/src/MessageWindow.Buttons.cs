@@ -36,11 +36,11 @@ namespace NorveNex.GuiControls
                 string firstpart, lastpart;
                 firstpart = e.msg.Body.Split('&')[0];
                lastpart = e.msg.Body.Split('&')[1];
-             // The body is expected as "...?me=A&you=B": g takes the value after "me=" and p the
-             // value after "you=". A body with no '&' or no '?' throws here, before any sound or
-             // layout change.
-             string g = firstpart.Split('?')[1].ToString().Replace("me=", "");
-             string p = lastpart.Replace("you=", "");
+             // The body is expected as "...?me=A&you=B": me takes the value after "me=" and you
+             // the value after "you=". A body with no '&' or no '?' throws here, before any sound
+             // or layout change.
+             string me = firstpart.Split('?')[1].ToString().Replace("me=", "");
+             string you = lastpart.Replace("you=", "");
                
  startPath = Application.StartupPath + @"\sender-pick-up-call-notification.mp3";
                      // Stop and close the shared MediaFile alias first so the open below can reuse
@@ -67,7 +67,7 @@ namespace NorveNex.GuiControls
                      // For facebook users the pair is swapped, so "me=A&you=B" becomes a request
                      // with "?me=B&you=A". Other users build it from the message's To and From
                      // users instead.
-                     sVideoRequest = System.Configuration.ConfigurationSettings.AppSettings["videoURL"].ToString() + "?me=" + p.ToString() + "&you=" + g.ToString() + "&key=" + Decryptdata(key);
+                     sVideoRequest = System.Configuration.ConfigurationSettings.AppSettings["videoURL"].ToString() + "?me=" + you.ToString() + "&you=" + me.ToString() + "&key=" + Decryptdata(key);
                
 
                 }
@@ -130,9 +130,9 @@ namespace NorveNex.GuiControls
                 callFlag = false;
                 sVideoRequest = System.Configuration.ConfigurationSettings.AppSettings["videoURL"].ToString() + "?me=" + e.msg.To.User.ToString() + "&you=" + e.msg.From.User.ToString() + "&key=" + Decryptdata(key);
                 XmppGlobal.Messaging.SendMessage(e.msg.From, "|GARREREX-RESPONSE-DECLINEDCALL|" + sVideoRequest, message_type, thread_id);
-                // videoby picks the wording: "Call to" when true, "Call from" otherwise. It is
+                // outgoingCall picks the wording: "Call to" when true, "Call from" otherwise. It is
                 // cleared afterwards, so the next decline starts from false.
-                if (videoby)
+                if (outgoingCall)
                 {
                     if (Preferences.UserType == "facebook")
                     {
@@ -154,7 +154,7 @@ namespace NorveNex.GuiControls
                         ReturnWithDeclineOrNoAnswer(e.msg.Body, "Call from " + e.msg.From.User.ToString() + " declined.");
                     }
                 }
-                videoby = false;
+                outgoingCall = false;
             }
         }
         catch (Exception ex)
@@ -221,7 +221,7 @@ namespace NorveNex.GuiControls
 					waveFormat.AverageBytesPerSecond = waveFormat.SamplesPerSecond * waveFormat.BlockAlign;
 
 					// Create our buffers based on the wave format
-		   int secondsCaptureBuffer = 8;
+		   int numBuffers = 8;
 					// Each notify chunk is 1/16 s of audio but at least 4096 bytes. Here 32000 /
 					// 16 = 2000, so 4096 wins.
 					_dwNotifySize = Math.Max(4096, waveFormat.AverageBytesPerSecond / 16);
@@ -230,8 +230,8 @@ namespace NorveNex.GuiControls
 					_dwNotifySize -= _dwNotifySize % waveFormat.BlockAlign;
 					// 8 * 4096 * 2 = 65536 bytes, about 2 s at 32000 bytes per second. The output
 					// buffer below is half that, 32768 bytes.
-					_dwCaptureBufferSize = secondsCaptureBuffer * _dwNotifySize * 2;
-					_dwOutputBufferSize = secondsCaptureBuffer * _dwNotifySize;
+					_dwCaptureBufferSize = numBuffers * _dwNotifySize * 2;
+					_dwOutputBufferSize = numBuffers * _dwNotifySize;
 
 					// Create our capturing buffer
 					capDesc = new CaptureBufferDescription();
@@ -398,13 +398,12 @@ public void Language_Select(string Language, int index)
                     callWatch1.Start();
                     vFlag = true;
                     Foreground foreground = new Foreground();
-                    // x is the vertical offset and y the horizontal one; they are applied to
-                    // Location.Y and Location.X. For example, a 600-high form and a 200-high
-                    // overlay give x = 200.
-                    int x = Height / 2 - foreground.Height / 2;
-                    int y = Width / 2 - foreground.Width / 2;
+                    // Centres the overlay over this window. For example, a 600-high form and a
+                    // 200-high overlay give formPosVer = 200.
+                    int formPosVer = Height / 2 - foreground.Height / 2;
+                    int formPosHor = Width / 2 - foreground.Width / 2;
                     foreground.SuspendLayout();
-                    foreground.Location = new System.Drawing.Point(Location.X + y, Location.Y + x);
+                    foreground.Location = new System.Drawing.Point(Location.X + formPosHor, Location.Y + formPosVer);
 
                     // Tries the 76x76 flag resource first and falls back to the plain flag of the
                     // same name.

@@ -27,8 +27,8 @@ namespace NorveNex.GuiControls
         private Stopwatch callWatch1;
         private Stopwatch callWatch;
         private bool vFlag;
-        private bool activedChat;
-        private bool activedChatnew;
+        private bool activatedChat;
+        private bool activatedChatNew;
         private bool callFlag;
         private bool VideoEndupCallFlag;
         private Thread t;
@@ -126,7 +126,7 @@ namespace NorveNex.GuiControls
                     mciSendString("stop MediaFile", null, 0, IntPtr.Zero);
                     button6.Text = "Call";
                     callFlag = false;
-                    videoby = false;
+                    outgoingCall = false;
                     ReturnWithDeclineOrNoAnswer(body, body.StartsWith("|GARREREX-RESPONSE-DECLINEDCALL|") ? "Call to " + caller + " declined." : caller + " did not answer the call.");
                 }
                 else if (body.StartsWith("|GARREREX-STOPCALL1|"))
@@ -174,7 +174,7 @@ namespace NorveNex.GuiControls
                     lastMessage = body;
                     comboBox1_SelectedValueChanged(comboBox1, EventArgs.Empty);
                     ScrollMessageIntoView();
-                    if (imaeCount == 1)
+                    if (autoSpeak == 1)
                     {
                         TTS(translated != "" ? translated : body, XmppGlobal.UserLanguage, strFemaleMale);
                     }

@@ -17,12 +17,12 @@ namespace NorveNex.GuiControls
         /// Static fields are shared by all message windows, not kept per window.
         /// </summary>
         private static bool ShortcutKeyActive = false;
-        private static bool videoby = false;
+        private static bool outgoingCall = false;
         /// <summary>
         /// Static, so the auto-speak toggle state is shared by every MessageWindow in the process.
         /// 1 means on.
         /// </summary>
-        private static int imaeCount = 1;
+        private static int autoSpeak = 1;
 
         /// <summary>
         /// Field order and widths follow the Win32 FLASHWINFO layout. Reordering or resizing fields
@@ -301,7 +301,7 @@ namespace NorveNex.GuiControls
             {
                 // Entering this panel makes the next Ctrl+R route to button1_Click. The other two
                 // panel handlers route it back to button9_Click.
-                activedChatnew = true;
+                activatedChatNew = true;
             }
             catch (Exception)
             {
@@ -312,7 +312,7 @@ namespace NorveNex.GuiControls
         {
             try
             {
-                activedChatnew = false;
+                activatedChatNew = false;
             }
             catch (Exception)
             {
@@ -323,7 +323,7 @@ namespace NorveNex.GuiControls
         {
             try
             {
-                activedChatnew = false;
+                activatedChatNew = false;
             }
             catch (Exception)
             {
@@ -356,9 +356,9 @@ namespace NorveNex.GuiControls
                     object sender = new object();
                     EventArgs e = new EventArgs();
                     // Ctrl+R works the mic that belongs to the panel that had focus at the
-                    // previous press. activedChat is synced with activedChatnew only after the
+                    // previous press. activatedChat is synced with activatedChatNew only after the
                     // click, so a focus change takes effect on the next press.
-                    if (activedChat == false)
+                    if (activatedChat == false)
                     {
                         button9_Click(sender, e);
                     }
@@ -366,9 +366,9 @@ namespace NorveNex.GuiControls
                     {
                         button1_Click(sender, e);
                     }
-                    if (activedChat != activedChatnew)
+                    if (activatedChat != activatedChatNew)
                     {
-                        activedChat = activedChatnew;
+                        activatedChat = activatedChatNew;
                     }
                     // Returning true consumes Ctrl+R so the focused control never sees it.
                     return true;
@@ -658,17 +658,17 @@ namespace NorveNex.GuiControls
 
         private void button16_Click(object sender, EventArgs e)
         {
-            // Each click flips the button between the on and off images and updates imaeCount to
+            // Each click flips the button between the on and off images and updates autoSpeak to
             // match.
-            if (imaeCount == 1)
+            if (autoSpeak == 1)
             {
                 button16.BackgroundImage = Properties.Resources.ButtonAutoSpeak_Off;
-                imaeCount = 0;
+                autoSpeak = 0;
             }
             else
             {
                 button16.BackgroundImage = Properties.Resources.Button_Autospeak_On;
-                imaeCount = 1;
+                autoSpeak = 1;
             }
         }
         #endregion

@@ -314,15 +314,15 @@ namespace NorveNex.GuiControls
                         string FullPath = System.Windows.Forms.Application.StartupPath + "\\" + Convert.ToString(System.DateTime.Now.Day) + Convert.ToString(System.DateTime.Now.Month) + Convert.ToString(System.DateTime.Now.Ticks) + ".mp3";
                         if (gender == "male")
                         {
-                            string twiturl = ConfigurationSettings.AppSettings["TranslateTtsURL"] + "/translate_tts?tl=ar&q=" + text;
+                            string ttsUrl = ConfigurationSettings.AppSettings["TranslateTtsURL"] + "/translate_tts?tl=ar&q=" + text;
                             c.Headers.Add("user-agent", "Mozilla/4.0 (compatible; MSIE 6.0; Windows NT 5.2; .NET CLR 1.0.3705;)");
-                            c.DownloadFile(twiturl, FullPath);
+                            c.DownloadFile(ttsUrl, FullPath);
                         }
                         else
                         {
-                            string twiturl = ConfigurationSettings.AppSettings["TranslateTtsURL"] + "/translate_tts?tl=ar&q=" + text;
+                            string ttsUrl = ConfigurationSettings.AppSettings["TranslateTtsURL"] + "/translate_tts?tl=ar&q=" + text;
                             c.Headers.Add("user-agent", "Mozilla/4.0 (compatible; MSIE 6.0; Windows NT 5.2; .NET CLR 1.0.3705;)");
-                            c.DownloadFile(twiturl, FullPath);
+                            c.DownloadFile(ttsUrl, FullPath);
                         }
                         mciSendString("close MediaFile", null, 0, System.IntPtr.Zero);
                         mciSendString("open \"" + FullPath.ToString() + "\" type mpegvideo alias MediaFile", null, 0, System.IntPtr.Zero);
@@ -334,15 +334,15 @@ namespace NorveNex.GuiControls
                         string FullPath = System.Windows.Forms.Application.StartupPath + "\\" + Convert.ToString(System.DateTime.Now.Day) + Convert.ToString(System.DateTime.Now.Month) + Convert.ToString(System.DateTime.Now.Ticks) + ".mp3";
                         if (gender == "male")
                         {
-                            string twiturl = ConfigurationSettings.AppSettings["TranslateTtsURL"] + "/translate_tts?tl=vi&q=" + text;
+                            string ttsUrl = ConfigurationSettings.AppSettings["TranslateTtsURL"] + "/translate_tts?tl=vi&q=" + text;
                             c.Headers.Add("user-agent", "Mozilla/4.0 (compatible; MSIE 6.0; Windows NT 5.2; .NET CLR 1.0.3705;)");
-                            c.DownloadFile(twiturl, FullPath);
+                            c.DownloadFile(ttsUrl, FullPath);
                         }
                         else
                         {
-                            string twiturl = ConfigurationSettings.AppSettings["TranslateTtsURL"] + "/translate_tts?tl=vi&q=" + text;
+                            string ttsUrl = ConfigurationSettings.AppSettings["TranslateTtsURL"] + "/translate_tts?tl=vi&q=" + text;
                             c.Headers.Add("user-agent", "Mozilla/4.0 (compatible; MSIE 6.0; Windows NT 5.2; .NET CLR 1.0.3705;)");
-                            c.DownloadFile(twiturl, FullPath);
+                            c.DownloadFile(ttsUrl, FullPath);
                         }
                         mciSendString("close MediaFile", null, 0, System.IntPtr.Zero);
                         mciSendString("open \"" + FullPath.ToString() + "\" type mpegvideo alias MediaFile", null, 0, System.IntPtr.Zero);
@@ -381,7 +381,7 @@ namespace NorveNex.GuiControls
             {
                 if (!callFlag)
                 {
-                    videoby = true;
+                    outgoingCall = true;
                     string FullPath = System.Windows.Forms.Application.StartupPath + "\\Sendercalling.mp3";
                     mciSendString("stop MediaFile", null, 0, System.IntPtr.Zero);
                     mciSendString("close MediaFile", null, 0, System.IntPtr.Zero);

@@ -39,7 +39,7 @@ namespace NorveNex.GuiControls
         private Color gradient_color1 = Color.FromArgb(214, 230, 255);
         private Color gradient_color2 = Color.FromArgb(186, 213, 249);
 
-        public bool LnagChange
+        public bool LangChange
         {
             get { return true; }
             set
@@ -166,7 +166,7 @@ namespace NorveNex.GuiControls
                 this.richTextBox2.LinkClicked += new LinkClickedEventHandler(richTextBox2_LinkClicked);
                 this.SendButton.Click += new EventHandler(SendButton_Click);
             }
-            catch (Exception ee4)
+            catch (Exception)
             {
             }
         }
@@ -212,7 +212,7 @@ namespace NorveNex.GuiControls
                 this.richTextBox2.LinkClicked += new LinkClickedEventHandler(richTextBox2_LinkClicked);
                 this.SendButton.Click += new EventHandler(SendButton_Click);
             }
-            catch (Exception ee3)
+            catch (Exception)
             {
             }
         }
@@ -234,7 +234,7 @@ namespace NorveNex.GuiControls
                 }
                 e.Cancel = true;
             }
-            catch (Exception ee2)
+            catch (Exception)
             {
             }
         }
@@ -245,7 +245,7 @@ namespace NorveNex.GuiControls
             {
                 base.OnPaintBackground(e);
             }
-            catch (Exception ee1)
+            catch (Exception)
             {
             }
 
@@ -537,7 +537,7 @@ namespace NorveNex.GuiControls
                 this.OutgoingTextBox.Focus();
 
             }
-            catch (Exception ee8)
+            catch (Exception)
             {
             }
         }
@@ -553,7 +553,7 @@ namespace NorveNex.GuiControls
                     e.Handled = true;
                 }
             }
-            catch (Exception ee9) { }
+            catch (Exception) { }
         }
 
         private void PresenceChanged(object sender, PresenceItemEventArgs e)
@@ -606,7 +606,7 @@ namespace NorveNex.GuiControls
                         break;
                 }
             }
-            catch (Exception ee7) { }
+            catch (Exception) { }
         }
 
         private void richTextBox2_LinkClicked(object sender, LinkClickedEventArgs e)
@@ -619,7 +619,7 @@ namespace NorveNex.GuiControls
                     System.Diagnostics.Process.Start(link.AbsoluteUri);
                 }
             }
-            catch (Exception ee6) { }
+            catch (Exception) { }
 		}
 
         private static bool TryGetWebLink(string text, out Uri link)
@@ -715,7 +715,7 @@ namespace NorveNex.GuiControls
             }
 
 
-            catch (Exception ey)
+            catch (Exception)
             {
             }
 

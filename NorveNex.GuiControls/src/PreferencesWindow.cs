@@ -163,9 +163,9 @@ namespace NorveNex.GuiControls
                     TurnMic(index);
                 }
 
-                int list = Preferences.Lang_index;
-                if (list == 0) { Preferences.Lang = "US English"; Language_Select(Preferences.Lang, list); }
-                else { Language_Select(Preferences.Lang, list); }
+                int langIndex = Preferences.Lang_index;
+                if (langIndex == 0) { Preferences.Lang = "US English"; Language_Select(Preferences.Lang, langIndex); }
+                else { Language_Select(Preferences.Lang, langIndex); }
 
 
 
@@ -689,7 +689,7 @@ namespace NorveNex.GuiControls
         /// Setting this re-applies the saved microphone and language from Preferences. The getter
         /// always returns true.
         /// </summary>
-        public bool LnagChange
+        public bool LangChange
         {
             get
             {
@@ -710,19 +710,19 @@ namespace NorveNex.GuiControls
                     TurnMic(index);
                 }
 
-                int list = Preferences.Lang_index;
-                if (list == 0) { Preferences.Lang = ""; Language_Select(Preferences.Lang, list); }
-                else { Language_Select(Preferences.Lang, list); }
+                int langIndex = Preferences.Lang_index;
+                if (langIndex == 0) { Preferences.Lang = ""; Language_Select(Preferences.Lang, langIndex); }
+                else { Language_Select(Preferences.Lang, langIndex); }
             }
         }
 
-        public void TurnMic(int TurnMic)
+        public void TurnMic(int turnMic)
         {
 
             // The index comes from Preferences.TurnOnMic_index. It must lie within the collection,
             // whose order matches the way comboTurnMicOn was filled.
             cdc = new CaptureDevicesCollection();
-            DeviceInformation dc = cdc[TurnMic];
+            DeviceInformation dc = cdc[turnMic];
             cap = new Microsoft.DirectX.DirectSound.Capture(dc.DriverGuid);
             WaveFormat objWaveFormat = null;
 
@@ -738,7 +738,7 @@ namespace NorveNex.GuiControls
             objWaveFormat.BlockAlign = (short)(objWaveFormat.Channels * (objWaveFormat.BitsPerSample / 8));
             objWaveFormat.AverageBytesPerSecond = objWaveFormat.SamplesPerSecond * objWaveFormat.BlockAlign;
 
-            int m_dwNumBuffers = 8;
+            int numBuffers = 8;
             // The notify chunk is the larger of 4096 bytes and 1/16 second of audio. 32000 / 16 =
             // 2000, so it is 4096. Rounding down to a multiple of BlockAlign keeps a sample from
             // being split across chunks (4096 % 2 = 0).
@@ -746,8 +746,8 @@ namespace NorveNex.GuiControls
             _dwNotifySize -= _dwNotifySize % objWaveFormat.BlockAlign;
             // Capture buffer = 8 * 4096 * 2 = 65536 bytes. Each read takes half of it, 8 * 4096 =
             // 32768 bytes, which is about 1.02 s of audio at 32000 bytes per second.
-            _dwCaptureBufferSize = m_dwNumBuffers * _dwNotifySize * 2;
-            _dwOutputBufferSize = m_dwNumBuffers * _dwNotifySize;
+            _dwCaptureBufferSize = numBuffers * _dwNotifySize * 2;
+            _dwOutputBufferSize = numBuffers * _dwNotifySize;
             capDesc = new CaptureBufferDescription();
             capDesc.Format = objWaveFormat;
             capDesc.BufferBytes = _dwCaptureBufferSize;

@@ -31,11 +31,11 @@ namespace NorveNex
         /// This constructor provides the initial values.
         /// </summary>
         /// <param name="main"></param>
-        /// <param name="myRichTextBox"></param>
-        public Contextmenuitems(MainForm main,Button myRichTextBox)
+        /// <param name="button"></param>
+        public Contextmenuitems(MainForm main,Button button)
         {
             mainForm = main;
-            localButton = myRichTextBox;
+            localButton = button;
 
             // Create a ContextMenu instance for the Button.
             contextMenu = new ContextMenu();

@@ -26,12 +26,12 @@ namespace NorveNex
         internal Button button_Dictation;
         internal Button btn_Registration;
         public Form form;
-        public static bool fronwelcme;
+        public static bool fromWelcome;
         public static int logout;
-        public static Form welcm;
-        public static Form dict;
-        public static Form Conver;
-        public static bool spechWind;
+        public static Form welcome;
+        public static Form dictation;
+        public static Form conversation;
+        public static bool speechWindow;
 
         protected override void Dispose(bool disposing)
         {
@@ -183,26 +183,26 @@ namespace NorveNex
         }
 
         /// <summary>
-        /// The conversation window is built once and kept in MainForm.convrFromMain, so later
+        /// The conversation window is built once and kept in MainForm.conversationFromMain, so later
         /// clicks show the same instance.
         /// </summary>
         private void btn_ConversationMode_Click(object sender, EventArgs e)
         {
-            MainForm.converSation = false;
+            MainForm.conversation = false;
             base.Hide();
-            if (MainForm.convrFromMain == null)
+            if (MainForm.conversationFromMain == null)
             {
                 ConferenceWindow window = new ConferenceWindow();
                 // main_Form is static, so it is reassigned on every click before the modal dialog
                 // opens.
                 ConferenceWindow.main_Form = this;
-                MainForm.convrFromMain = window;
-                MainForm.convrFromMain.ShowDialog();
+                MainForm.conversationFromMain = window;
+                MainForm.conversationFromMain.ShowDialog();
             }
             else
             {
                 ConferenceWindow.main_Form = this;
-                MainForm.convrFromMain.ShowDialog();
+                MainForm.conversationFromMain.ShowDialog();
             }
         }
 
@@ -252,7 +252,7 @@ namespace NorveNex
         /// </summary>
         private void button_Dictation_Click(object sender, EventArgs e)
         {
-            MainForm.dictationtion = false;
+            MainForm.dictation = false;
             base.Hide();
             if (MainForm.dictFromMain == null)
             {

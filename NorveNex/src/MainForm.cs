@@ -18,9 +18,9 @@ namespace NorveNex
     /// </summary>
     public partial class MainForm : Form
     {
-        public static bool converSation;
-        public static ConferenceWindow convrFromMain;
-        public static bool dictationtion;
+        public static bool conversation;
+        public static ConferenceWindow conversationFromMain;
+        public static bool dictation;
         public static DictationmodeWindow dictFromMain;
 
         private const int RF_ActivePage = 111;

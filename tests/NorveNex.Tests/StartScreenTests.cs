@@ -84,11 +84,11 @@ namespace NorveNex.Tests
         [Fact]
         public void ModeWindowsAreMadeOnceAndGiveTheStartScreenBack()
         {
-            ClickAndClose(welcome.btn_ConversationMode, () => MainForm.convrFromMain);
-            ConferenceWindow conference = MainForm.convrFromMain;
+            ClickAndClose(welcome.btn_ConversationMode, () => MainForm.conversationFromMain);
+            ConferenceWindow conference = MainForm.conversationFromMain;
             Assert.True(welcome.Visible);
-            ClickAndClose(welcome.btn_ConversationMode, () => MainForm.convrFromMain);
-            Assert.Same(conference, MainForm.convrFromMain);
+            ClickAndClose(welcome.btn_ConversationMode, () => MainForm.conversationFromMain);
+            Assert.Same(conference, MainForm.conversationFromMain);
 
             ClickAndClose(welcome.button_Dictation, () => MainForm.dictFromMain);
             DictationmodeWindow dictation = MainForm.dictFromMain;

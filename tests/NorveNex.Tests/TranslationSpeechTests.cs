@@ -126,7 +126,7 @@ namespace NorveNex.Tests
         {
             Assert.Equal("Translation language set to en", Find<Label>("label1").Text);
             XmppGlobal.UserLanguage = "";
-            window.LnagChange = true;
+            window.LangChange = true;
             Assert.Equal("en", XmppGlobal.UserLanguage);
             XmppGlobal.UserLanguage = "";
             window.PageActive();
