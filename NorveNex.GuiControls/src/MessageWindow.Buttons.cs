@@ -39,7 +39,7 @@ namespace NorveNex.GuiControls
              // The body is expected as "...?me=A&you=B": me takes the value after "me=" and you
              // the value after "you=". A body with no '&' or no '?' throws here, before any sound
              // or layout change.
-             string me = firstpart.Split('?')[1].ToString().Replace("me=", "");
+             string me = firstpart.Split('?')[1].Replace("me=", "");
              string you = lastpart.Replace("you=", "");
                
  startPath = Application.StartupPath + @"\sender-pick-up-call-notification.mp3";
@@ -67,7 +67,7 @@ namespace NorveNex.GuiControls
                      // For facebook users the pair is swapped, so "me=A&you=B" becomes a request
                      // with "?me=B&you=A". Other users build it from the message's To and From
                      // users instead.
-                     sVideoRequest = System.Configuration.ConfigurationSettings.AppSettings["videoURL"].ToString() + "?me=" + you.ToString() + "&you=" + me.ToString() + "&key=" + Decryptdata(key);
+                     sVideoRequest = System.Configuration.ConfigurationSettings.AppSettings["videoURL"].ToString() + "?me=" + you + "&you=" + me + "&key=" + Decryptdata(key);
                
 
                 }
@@ -109,7 +109,7 @@ namespace NorveNex.GuiControls
                 {
                     // Facebook names come from the header label with its "Chatting with " prefix
                     // removed. Other users are named by the sender's user part.
-                    ReturnWithDeclineOrNoAnswer(e.msg.Body, "Missed call from " + ChattingWith.Text.Replace("Chatting with ", "").ToString() + ".");
+                    ReturnWithDeclineOrNoAnswer(e.msg.Body, "Missed call from " + ChattingWith.Text.Replace("Chatting with ", "") + ".");
                 }
                 else
                 {
@@ -136,7 +136,7 @@ namespace NorveNex.GuiControls
                 {
                     if (Preferences.UserType == "facebook")
                     {
-                        ReturnWithDeclineOrNoAnswer(e.msg.Body, "Call to " + ChattingWith.Text.Replace("Chatting with ", "").ToString() + " declined.");
+                        ReturnWithDeclineOrNoAnswer(e.msg.Body, "Call to " + ChattingWith.Text.Replace("Chatting with ", "") + " declined.");
                     }
                     else
                     {
@@ -147,7 +147,7 @@ namespace NorveNex.GuiControls
                 {
                     if (Preferences.UserType == "facebook")
                     {
-                        ReturnWithDeclineOrNoAnswer(e.msg.Body, "Call from " + ChattingWith.Text.Replace("Chatting with ", "").ToString() + " declined.");
+                        ReturnWithDeclineOrNoAnswer(e.msg.Body, "Call from " + ChattingWith.Text.Replace("Chatting with ", "") + " declined.");
                     }
                     else
                     {
@@ -268,7 +268,7 @@ public void Language_Select(string Language, int index)
                 // The resource name is the language with spaces turned into underscores, e.g. "Two
                 // Words" becomes "Two_Words". A missing resource gives null and clears the
                 // picture.
-                pictureBox2.Image = (Bitmap)Properties.Resources.ResourceManager.GetObject(Language.ToString().Trim().Replace(" ", "_"));
+                pictureBox2.Image = (Bitmap)Properties.Resources.ResourceManager.GetObject(Language.Trim().Replace(" ", "_"));
                 XmppGlobal.UserLanguage = langListGoogle[index];
                 label1.Text = "Translation language set to " + XmppGlobal.UserLanguage;
                 // Speech input is offered only for indexes below 22 and for 68. For any other
@@ -499,7 +499,7 @@ public void Language_Select(string Language, int index)
                 }
                 else
                 {
-                    Calling(); ;
+                    Calling();
                 }
             }
             catch (Exception err){}
@@ -823,11 +823,7 @@ public void Language_Select(string Language, int index)
                         {
                             targetLang = langListGoogle[comboTargetLang.SelectedIndex];
                         }
-                        string result = "";
-
-                        result = XmppGlobal.GoogleTranslate_FB(OutgoingTextBox.Text, true, targetLang);
-
-                        OutgoingTextBox.Text = result;
+                        OutgoingTextBox.Text = XmppGlobal.GoogleTranslate_FB(OutgoingTextBox.Text, true, targetLang);
                     }
                 }
             }

@@ -182,7 +182,7 @@ namespace NorveNex.GuiControls
                 }
                 // The label always reads "00:SS/00:59". For example, 7 seconds elapsed gives
                 // "00:07/00:59" and 42 seconds gives "00:42/00:59".
-                strCount = "00:" + strSeconds.ToString() + "/00:59";
+                strCount = "00:" + strSeconds + "/00:59";
                 lbl_timer.Text = strCount;
                 // Elapsed.Seconds is the seconds part of the time, from 0 to 59. This stops
                 // recording on the first tick that falls in second 59.
@@ -353,18 +353,16 @@ namespace NorveNex.GuiControls
             {
                 if (keyData == (Keys.Control | Keys.R))
                 {
-                    object sender = new object();
-                    EventArgs e = new EventArgs();
                     // Ctrl+R works the mic that belongs to the panel that had focus at the
                     // previous press. activatedChat is synced with activatedChatNew only after the
                     // click, so a focus change takes effect on the next press.
                     if (activatedChat == false)
                     {
-                        button9_Click(sender, e);
+                        button9_Click(this, EventArgs.Empty);
                     }
                     else if (button1.Enabled)
                     {
-                        button1_Click(sender, e);
+                        button1_Click(this, EventArgs.Empty);
                     }
                     if (activatedChat != activatedChatNew)
                     {
@@ -407,7 +405,7 @@ namespace NorveNex.GuiControls
                 }
                 Process thisProc = Process.GetCurrentProcess();
                 // The main window of this process receives RF_ActivePage.
-                SendMessage(thisProc.MainWindowHandle, RF_ActivePage, new IntPtr(0), new IntPtr(0));
+                SendMessage(thisProc.MainWindowHandle, RF_ActivePage, IntPtr.Zero, IntPtr.Zero);
             
         }
 
@@ -524,8 +522,7 @@ namespace NorveNex.GuiControls
             String strmsg = string.Empty;
             try
             {
-                byte[] encode = new byte[password.Length];
-                encode = Encoding.UTF8.GetBytes(password);
+                byte[] encode = Encoding.UTF8.GetBytes(password);
                 strmsg = Convert.ToBase64String(encode);
             }
             catch (Exception)

@@ -26,12 +26,12 @@ namespace NorveNex.GuiControls
         {
             try
             {
-                originalMessage += "<tr><td width: 20%;'></td><td style='color:#7c7c7c; width: 60%;' colspan='2'><table width='100%' style='border:1px solid #d5d5d5; border-radius:5px; font-family:Verdana, Geneva, sans-serif; font-size:10px; color:#000;'><tr width='100%'><td width='90%' style='color:#7c7c7c;'>" + msg + "</td><td width='20%' align='center' style='color:#b0b0b0;'>" + Convert.ToString(DateTime.Now.ToString("HH")) + ":" + Convert.ToString(DateTime.Now.ToString("mm")) + ":" + Convert.ToString(DateTime.Now.ToString("ss")) + "</td></tr></table></td></tr>";
-                allChatStr += "<tr><td align='right' valign='top' style='color:#9e9e9e; width: 20%;'></td><td style='color:#7c7c7c; width: 60%;' colspan='2'><table width='100%' style='border:1px solid #d5d5d5; border-radius:5px; font-family:Verdana, Geneva, sans-serif; font-size:10px; color:#000;'><tr width='100%'><td width='80%' style=' color:#7c7c7c;'>" + msg + "</td><td width='20%' align='center' style=' color:#b0b0b0;'>" + Convert.ToString(DateTime.Now.ToString("HH")) + ":" + Convert.ToString(DateTime.Now.ToString("mm")) + ":" + Convert.ToString(DateTime.Now.ToString("ss")) + "</td></tr></table></td></tr>";
+                originalMessage += "<tr><td width: 20%;'></td><td style='color:#7c7c7c; width: 60%;' colspan='2'><table width='100%' style='border:1px solid #d5d5d5; border-radius:5px; font-family:Verdana, Geneva, sans-serif; font-size:10px; color:#000;'><tr width='100%'><td width='90%' style='color:#7c7c7c;'>" + msg + "</td><td width='20%' align='center' style='color:#b0b0b0;'>" + DateTime.Now.ToString("HH") + ":" + DateTime.Now.ToString("mm") + ":" + DateTime.Now.ToString("ss") + "</td></tr></table></td></tr>";
+                allChatStr += "<tr><td align='right' valign='top' style='color:#9e9e9e; width: 20%;'></td><td style='color:#7c7c7c; width: 60%;' colspan='2'><table width='100%' style='border:1px solid #d5d5d5; border-radius:5px; font-family:Verdana, Geneva, sans-serif; font-size:10px; color:#000;'><tr width='100%'><td width='80%' style=' color:#7c7c7c;'>" + msg + "</td><td width='20%' align='center' style=' color:#b0b0b0;'>" + DateTime.Now.ToString("HH") + ":" + DateTime.Now.ToString("mm") + ":" + DateTime.Now.ToString("ss") + "</td></tr></table></td></tr>";
                 if (XmppGlobal.GoogleTranslate(msgBody, true) != "")
                 {
-                    transChatStr += "<tr><td align='right' valign='top' style='color:#9e9e9e; width: 20%;'></td><td style='color:#7c7c7c; width: 60%;' colspan='2'><table width='100%' style='border:1px solid #d5d5d5; border-radius:5px; font-family:Verdana, Geneva, sans-serif; font-size:10px; color:#000;'><tr width='100%'><td width='80%' style=' color:#7c7c7c;'>" + msg + "</td><td width='20%' align='center' style=' color:#b0b0b0;'>" + Convert.ToString(DateTime.Now.ToString("HH")) + ":" + Convert.ToString(DateTime.Now.ToString("mm")) + ":" + Convert.ToString(DateTime.Now.ToString("ss")) + "</td></tr></table></td></tr>";
-                    allChatStr += "<tr><td align='right' valign='top' style='color:#9e9e9e; width: 20%;'></td><td style='color:#7c7c7c; width: 60%;' colspan='2'><table width='100%' style='border:1px solid #d5d5d5; border-radius:5px; font-family:Verdana, Geneva, sans-serif; font-size:10px; color:#000;'><tr width='100%'><td width='80%' style=' color:#7c7c7c;'>" + msg + "</td><td width='20%' align='center' style=' color:#b0b0b0;'>" + Convert.ToString(DateTime.Now.ToString("HH")) + ":" + Convert.ToString(DateTime.Now.ToString("mm")) + ":" + Convert.ToString(DateTime.Now.ToString("ss")) + "</td></tr></table></td></tr>";
+                    transChatStr += "<tr><td align='right' valign='top' style='color:#9e9e9e; width: 20%;'></td><td style='color:#7c7c7c; width: 60%;' colspan='2'><table width='100%' style='border:1px solid #d5d5d5; border-radius:5px; font-family:Verdana, Geneva, sans-serif; font-size:10px; color:#000;'><tr width='100%'><td width='80%' style=' color:#7c7c7c;'>" + msg + "</td><td width='20%' align='center' style=' color:#b0b0b0;'>" + DateTime.Now.ToString("HH") + ":" + DateTime.Now.ToString("mm") + ":" + DateTime.Now.ToString("ss") + "</td></tr></table></td></tr>";
+                    allChatStr += "<tr><td align='right' valign='top' style='color:#9e9e9e; width: 20%;'></td><td style='color:#7c7c7c; width: 60%;' colspan='2'><table width='100%' style='border:1px solid #d5d5d5; border-radius:5px; font-family:Verdana, Geneva, sans-serif; font-size:10px; color:#000;'><tr width='100%'><td width='80%' style=' color:#7c7c7c;'>" + msg + "</td><td width='20%' align='center' style=' color:#b0b0b0;'>" + DateTime.Now.ToString("HH") + ":" + DateTime.Now.ToString("mm") + ":" + DateTime.Now.ToString("ss") + "</td></tr></table></td></tr>";
                 }
                 if (comboBox1.SelectedIndex == 0)
                 {
@@ -325,7 +325,7 @@ namespace NorveNex.GuiControls
                             c.DownloadFile(ttsUrl, FullPath);
                         }
                         mciSendString("close MediaFile", null, 0, System.IntPtr.Zero);
-                        mciSendString("open \"" + FullPath.ToString() + "\" type mpegvideo alias MediaFile", null, 0, System.IntPtr.Zero);
+                        mciSendString("open \"" + FullPath + "\" type mpegvideo alias MediaFile", null, 0, System.IntPtr.Zero);
                         mciSendString("play MediaFile", null, 0, System.IntPtr.Zero);
                     }
                     else if (language == "vi")
@@ -345,7 +345,7 @@ namespace NorveNex.GuiControls
                             c.DownloadFile(ttsUrl, FullPath);
                         }
                         mciSendString("close MediaFile", null, 0, System.IntPtr.Zero);
-                        mciSendString("open \"" + FullPath.ToString() + "\" type mpegvideo alias MediaFile", null, 0, System.IntPtr.Zero);
+                        mciSendString("open \"" + FullPath + "\" type mpegvideo alias MediaFile", null, 0, System.IntPtr.Zero);
                         mciSendString("play MediaFile", null, 0, System.IntPtr.Zero);
                     }     
                 }
@@ -359,7 +359,7 @@ namespace NorveNex.GuiControls
         {
             try
             {
-                string[] Filename = System.IO.Directory.GetFiles(System.Windows.Forms.Application.StartupPath.ToString());
+                string[] Filename = System.IO.Directory.GetFiles(System.Windows.Forms.Application.StartupPath);
                 foreach (string file in Filename)
                 {
                     if (!file.Contains("disconnect.mp3") && !file.Contains("Receivercalling.mp3") && !file.Contains("receiver-pick-up-call.mp3") && !file.Contains("Sendercalling.mp3") && !file.Contains("sender-pick-up-call-notification.mp3")) {
@@ -385,15 +385,15 @@ namespace NorveNex.GuiControls
                     string FullPath = System.Windows.Forms.Application.StartupPath + "\\Sendercalling.mp3";
                     mciSendString("stop MediaFile", null, 0, System.IntPtr.Zero);
                     mciSendString("close MediaFile", null, 0, System.IntPtr.Zero);
-                    mciSendString("open \"" + FullPath.ToString() + "\" type mpegvideo alias MediaFile", null, 0, System.IntPtr.Zero);
+                    mciSendString("open \"" + FullPath + "\" type mpegvideo alias MediaFile", null, 0, System.IntPtr.Zero);
                     mciSendString("play MediaFile repeat", null, 0, System.IntPtr.Zero);
                     if (Preferences.UserType == "facebook")
                     {
-                        sVideoRequest = Convert.ToString(ConfigurationSettings.AppSettings["videoURL"].ToString()) + "?me=" + XmppGlobal.Connection.Username.ToString() + "&you=" + System.Web.HttpUtility.UrlEncode(this.ChattingWith.Text.Replace("Chatting with ", "").ToString()) + "&key=" + Decryptdata(key);
+                        sVideoRequest = ConfigurationSettings.AppSettings["videoURL"].ToString() + "?me=" + XmppGlobal.Connection.Username.ToString() + "&you=" + System.Web.HttpUtility.UrlEncode(this.ChattingWith.Text.Replace("Chatting with ", "")) + "&key=" + Decryptdata(key);
                     }
                     else
                     {   
-                        sVideoRequest = Convert.ToString(ConfigurationSettings.AppSettings["videoURL"].ToString()) + "?me=" + XmppGlobal.Connection.Username.ToString() + "&you=" + foreign_jid.User.ToString() + "&key=" + Decryptdata(key);
+                        sVideoRequest = ConfigurationSettings.AppSettings["videoURL"].ToString() + "?me=" + XmppGlobal.Connection.Username.ToString() + "&you=" + foreign_jid.User.ToString() + "&key=" + Decryptdata(key);
                     }
                     XmppGlobal.Messaging.SendMessage(foreign_jid, "|GARREREX-REQUESTCALL|"+sVideoRequest, message_type, thread_id);
                     this.button6.Text = "End Call";
@@ -404,15 +404,15 @@ namespace NorveNex.GuiControls
                     string FullPath = System.Windows.Forms.Application.StartupPath + "\\disconnect.mp3";
                     mciSendString("stop MediaFile", null, 0, System.IntPtr.Zero);
                     mciSendString("close MediaFile", null, 0, System.IntPtr.Zero);
-                    mciSendString("open \"" + FullPath.ToString() + "\" type mpegvideo alias MediaFile", null, 0, System.IntPtr.Zero);
+                    mciSendString("open \"" + FullPath + "\" type mpegvideo alias MediaFile", null, 0, System.IntPtr.Zero);
                     mciSendString("play MediaFile", null, 0, System.IntPtr.Zero);
                     if (Preferences.UserType == "facebook")
                     {
-                        sVideoRequest = Convert.ToString(ConfigurationSettings.AppSettings["videoURL"].ToString()) + "?me=" + XmppGlobal.Connection.Username.ToString() + "&you=" + System.Web.HttpUtility.UrlEncode(this.ChattingWith.Text.Replace("Chatting with ", "").ToString()) + "&key=" + Decryptdata(key);
+                        sVideoRequest = ConfigurationSettings.AppSettings["videoURL"].ToString() + "?me=" + XmppGlobal.Connection.Username.ToString() + "&you=" + System.Web.HttpUtility.UrlEncode(this.ChattingWith.Text.Replace("Chatting with ", "")) + "&key=" + Decryptdata(key);
                     }
                     else
                     {
-                        sVideoRequest = Convert.ToString(ConfigurationSettings.AppSettings["videoURL"].ToString()) + "?me=" + XmppGlobal.Connection.Username.ToString() + "&you=" + foreign_jid.User.ToString() + "&key=" + Decryptdata(key);
+                        sVideoRequest = ConfigurationSettings.AppSettings["videoURL"].ToString() + "?me=" + XmppGlobal.Connection.Username.ToString() + "&you=" + foreign_jid.User.ToString() + "&key=" + Decryptdata(key);
                     }
                     XmppGlobal.Messaging.SendMessage(foreign_jid, "|GARREREX-STOPCALL1|" + sVideoRequest, message_type, thread_id);
                     this.button6.Text = "Call";                
@@ -441,7 +441,7 @@ namespace NorveNex.GuiControls
                 {    
                     String responseFromServer = "";
                     HttpWebRequest request = (HttpWebRequest)HttpWebRequest.Create(ConfigurationSettings.AppSettings["DictationURL"] + "/NMDPAsrCmdServlet/dictation?appId=YOUR_NUANCE_APP_ID&appKey=YOUR_NUANCE_APP_KEY&id=YOUR_DEVICE_ID");
-                    request.Proxy = null; ;
+                    request.Proxy = null;
                     ServicePointManager.ServerCertificateValidationCallback += new RemoteCertificateValidationCallback(ValidateServerCertificate);
                     request.Method = "POST";
                     request.ContentType = "audio/x-wav;codec=pcm;bit=16;rate=16000";
@@ -495,10 +495,9 @@ namespace NorveNex.GuiControls
                             StreamReader reader = new StreamReader(dataStream);
                             responseFromServer = reader.ReadLine();
                             reader.Close();
-                            MethodInvoker method = null;
-                                                        method = delegate
+                            MethodInvoker method = delegate
                                     {
-                                        if (btn.Name.ToString() == "button1")
+                                        if (btn.Name == "button1")
                                         {
                                             OutgoingTextBox.Text += responseFromServer + " ";
                                             OutgoingTextBox.SelectionStart = OutgoingTextBox.Text.Length;
@@ -521,8 +520,7 @@ namespace NorveNex.GuiControls
                             StreamReader reader1 = new StreamReader(dataStream);
                             responseFromServer = reader1.ReadToEnd();
                             reader1.Close();
-                            MethodInvoker method1 = null;
-                            method1 = delegate
+                            MethodInvoker method1 = delegate
                                                  {
                                                      richTextBox2.Text += "Unable to recognize speech, please say again ";
                                                  };
@@ -533,8 +531,7 @@ namespace NorveNex.GuiControls
                     }
                     catch (Exception)
                     {
-                        MethodInvoker method2 = null;
-                        method2 = delegate
+                        MethodInvoker method2 = delegate
                                                    {
                                                        richTextBox2.Text += "\nERROR: Could not recognize speech, please repeat";
                                                    };
@@ -549,7 +546,7 @@ namespace NorveNex.GuiControls
                     {
                         if (IsReady)
                         {
-                            if (btn.Name.ToString() == "button1")
+                            if (btn.Name == "button1")
                             {
                                 button1_Click(null, null);
                             }
@@ -579,7 +576,7 @@ namespace NorveNex.GuiControls
                     btn.BackgroundImage = XmppImages.mic1_normal;
                     ShortcutKeyActive = false;
                 }
-                if (btn.Name.ToString() == "button9")
+                if (btn.Name == "button9")
                 {
                     timerOnOff();
                 }

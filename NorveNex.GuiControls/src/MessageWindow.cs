@@ -147,7 +147,6 @@ namespace NorveNex.GuiControls
             {
                 InitializeComponent();
                 webBrowser1.AutoScrollOffset = new Point(Int32.MaxValue, 0);
-                int nVerticalScroll = this.VerticalScroll.Value;
                 if (Preferences.UserType == "facebook")
                 {
                     lblTargetLang.Visible = true;
@@ -384,7 +383,7 @@ namespace NorveNex.GuiControls
                 if (roster == null)
                 {
                     this.ChattingWith.Text = string.Format("Chatting with {0}", foreign_jid.ToString());
-                    this.Text = string.Format("{0}", foreign_jid.ToString().Split('@')[0].ToString());
+                    this.Text = string.Format("{0}", foreign_jid.ToString().Split('@')[0]);
                 }
                 else
                 {
@@ -481,7 +480,7 @@ namespace NorveNex.GuiControls
 
             catch (Exception ew)
             {
-                System.Windows.Forms.MessageBox.Show(ew.Message.ToString());
+                System.Windows.Forms.MessageBox.Show(ew.Message);
             }
 
         }
@@ -499,7 +498,7 @@ namespace NorveNex.GuiControls
                 if (roster == null)
                 {
                     this.ChattingWith.Text = string.Format("Chatting with {0}", foreign_jid.ToString());
-                    this.Text = string.Format("{0}", foreign_jid.ToString().Split('@')[0].ToString());
+                    this.Text = string.Format("{0}", foreign_jid.ToString().Split('@')[0]);
                 }
                 else
                 {
@@ -656,26 +655,26 @@ namespace NorveNex.GuiControls
                        "valign='top' style='color:#9e9e9e; width: 20%;'>Me : </td><td valign='top' style='" +
                        " color:#7c7c7c; width: 60%;'>" +
                        encodedText + "</td><td align='center' valign='top' style='" +
-                       " color:#b0b0b0; width: 20%;'>" + Convert.ToString(System.DateTime.Now.ToString("HH")) +
-                       ":" + Convert.ToString(System.DateTime.Now.ToString("mm")) + ":" +
-                       Convert.ToString(System.DateTime.Now.ToString("ss")) + "</td></tr>";
+                       " color:#b0b0b0; width: 20%;'>" + System.DateTime.Now.ToString("HH") +
+                       ":" + System.DateTime.Now.ToString("mm") + ":" +
+                       System.DateTime.Now.ToString("ss") + "</td></tr>";
                     this.vcOriginalMessage = this.vcOriginalMessage + "<Br><span style='color:#9e9e9e;'>me :</span>" + encodedText;
 
                     this.transChatStr = this.transChatStr + "<tr><td align='right' valign='top' " +
                         "style='color:#9e9e9e; width: 20%;'>Me : </td><td valign='top' style=' " +
                         "color:#7c7c7c; width: 60%;'>" + encodedText +
                         "</td><td align='center' valign='top' style=' color:#b0b0b0; " +
-                        "width: 20%;'>" + Convert.ToString(System.DateTime.Now.ToString("HH")) + ":" +
-                        Convert.ToString(System.DateTime.Now.ToString("mm")) + ":" +
-                        Convert.ToString(System.DateTime.Now.ToString("ss")) + "</td></tr>";
+                        "width: 20%;'>" + System.DateTime.Now.ToString("HH") + ":" +
+                        System.DateTime.Now.ToString("mm") + ":" +
+                        System.DateTime.Now.ToString("ss") + "</td></tr>";
                     this.vcTransChatStr = this.vcTransChatStr + "<Br><span style='color:#9e9e9e;'>me :</span>" + encodedText;
 
                     this.allChatStr = this.allChatStr + "<tr><td align='right' valign='top' style='color:" +
                     "#9e9e9e; width: 20%;'>Me : </td><td valign='top' style=' color:#7c7c7c; width: 60%;'>" +
                     encodedText + "</td><td align='center' valign='top' style=' color:" +
-                    "#b0b0b0; width: 20%;'>" + Convert.ToString(System.DateTime.Now.ToString("HH")) + ":" +
-                    Convert.ToString(System.DateTime.Now.ToString("mm")) + ":" +
-                    Convert.ToString(System.DateTime.Now.ToString("ss")) + "</td></tr>";
+                    "#b0b0b0; width: 20%;'>" + System.DateTime.Now.ToString("HH") + ":" +
+                    System.DateTime.Now.ToString("mm") + ":" +
+                    System.DateTime.Now.ToString("ss") + "</td></tr>";
                     this.vcAllChatStr = this.vcAllChatStr + "<Br><span style='color:#9e9e9e;'>me :</span>" + encodedText;
                     if (comboBox1.SelectedIndex == 0)
                     {
@@ -700,11 +699,8 @@ namespace NorveNex.GuiControls
                     strBuffer = OutgoingTextBox.Text;
                     if (!foreign_jid.Server.Equals("chatserver.example"))
                     {
-                        String language_to = "en";
-                        language_to = langListGoogle[comboTargetLang.SelectedIndex];
-                        String Translated_Text = "";
-                        Translated_Text = XmppGlobal.GoogleTranslate_FB(OutgoingTextBox.Text, true, language_to);
-                        strBuffer = Translated_Text;
+                        String language_to = langListGoogle[comboTargetLang.SelectedIndex];
+                        strBuffer = XmppGlobal.GoogleTranslate_FB(OutgoingTextBox.Text, true, language_to);
                     }
                     XmppGlobal.Messaging.SendMessage(foreign_jid, strBuffer, message_type, thread_id);
                     OutgoingTextBox.Text = string.Empty;

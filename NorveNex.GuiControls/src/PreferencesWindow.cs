@@ -44,8 +44,8 @@ namespace NorveNex.GuiControls
         private WebCam webcam;
 
         private Filters filters = new Filters();
-        private Color gradient_color1 = Color.FromArgb(0xd6, 0xe6, 0xff);
-        private Color gradient_color2 = Color.FromArgb(0xba, 0xd5, 0xf9);
+        private Color gradient_color1 = Color.FromArgb(214, 230, 255);
+        private Color gradient_color2 = Color.FromArgb(186, 213, 249);
         private MessageType message_type = MessageType.chat;
         public RichTextBox origChatText = new RichTextBox();
         public RichTextBox transChatText = new RichTextBox();
@@ -367,7 +367,7 @@ namespace NorveNex.GuiControls
             }
             catch (Exception ex)
             {
-                System.Windows.Forms.MessageBox.Show(ex.Message.ToString());
+                System.Windows.Forms.MessageBox.Show(ex.Message);
             }
 
         }
@@ -408,11 +408,9 @@ namespace NorveNex.GuiControls
             // other controls.
             if (keyData == (Keys.Control | Keys.R))
             {
-                object s = new object();
-                EventArgs ea = new EventArgs();
                 if (button1.Enabled)
                 {
-                    button1_Click(s, ea);
+                    button1_Click(this, EventArgs.Empty);
                 }
                 return true;
             }
@@ -591,7 +589,7 @@ namespace NorveNex.GuiControls
             }
 
             // Korean
-            else if ((language == "ko"))
+            else if (language == "ko")
             {
                 // This service is sent "ko-kr" rather than the list code "ko".
                 if (gender == "male")
@@ -724,10 +722,7 @@ namespace NorveNex.GuiControls
             cdc = new CaptureDevicesCollection();
             DeviceInformation dc = cdc[turnMic];
             cap = new Microsoft.DirectX.DirectSound.Capture(dc.DriverGuid);
-            WaveFormat objWaveFormat = null;
-
-
-            objWaveFormat = new WaveFormat();
+            WaveFormat objWaveFormat = new WaveFormat();
             objWaveFormat.SamplesPerSecond = 16000;
             objWaveFormat.BitsPerSample = 16;
             objWaveFormat.Channels = 1;
@@ -762,8 +757,7 @@ namespace NorveNex.GuiControls
             bpn.Offset = cbc.BufferBytes / 2 - 1;
             bpn.EventNotifyHandle = _resetEvent.SafeWaitHandle.DangerousGetHandle();
             BufferPositionNotify bpn2 = new BufferPositionNotify();
-            CaptureBufferCaps cbc2 = _dwCapBuffer.Caps;
-            bpn2.Offset = cbc2.BufferBytes - 1;
+            bpn2.Offset = cbc.BufferBytes - 1;
             bpn2.EventNotifyHandle = _resetEvent.SafeWaitHandle.DangerousGetHandle();
             notify.SetNotificationPositions(new BufferPositionNotify[] {
 				bpn, bpn2
