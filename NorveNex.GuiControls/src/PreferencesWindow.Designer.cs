@@ -81,7 +81,7 @@ namespace NorveNex.GuiControls
             this.panel4.Controls.Add(this.Cancel_Button);
             this.panel4.Controls.Add(this.OK_Button);
             this.panel4.Controls.Add(this.combotemp);
-            this.panel4.Location = new System.Drawing.Point(-1, 264);
+            this.panel4.Location = new System.Drawing.Point(0, 264);
             this.panel4.Margin = new System.Windows.Forms.Padding(0);
             this.panel4.Name = "panel4";
             this.panel4.Size = new System.Drawing.Size(538, 52);
@@ -208,10 +208,10 @@ namespace NorveNex.GuiControls
             | System.Windows.Forms.AnchorStyles.Right)));
             this.panel5.BackgroundImage = ((System.Drawing.Image)(resources.GetObject("panel5.BackgroundImage")));
             this.panel5.Controls.Add(this.label2);
-            this.panel5.Location = new System.Drawing.Point(-1, 0);
+            this.panel5.Location = new System.Drawing.Point(0, 0);
             this.panel5.Margin = new System.Windows.Forms.Padding(0);
             this.panel5.Name = "panel5";
-            this.panel5.Size = new System.Drawing.Size(547, 44);
+            this.panel5.Size = new System.Drawing.Size(544, 44);
             this.panel5.TabIndex = 21;
             // 
             // label2

@@ -94,6 +94,9 @@ namespace NorveNex.GuiControls
         {
             try
             {
+                // The window is scaled with its font before Load, but under Mono its fixed size
+                // limits are not; they take the scaled size so that it stays fixed and whole.
+                this.MinimumSize = this.MaximumSize = this.Size;
                 // WebCam draws into imgVideo. It is started only when a device is picked in
                 // comboVideo.
                 webcam = new WebCam();

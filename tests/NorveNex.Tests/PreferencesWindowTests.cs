@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -49,6 +50,13 @@ namespace NorveNex.Tests
             Assert.Equal(new object[] { "None", "Stand-in Camera" }, video.Items.Cast<object>());
             video.SelectedIndex = 1;
             Peer.WaitFor(() => ((PictureBox)window.Controls.Find("imgVideo", true)[0]).Image != null);
+            // A window manager holds the window to its size limits.
+            Assert.Equal(window.MaximumSize, window.Size);
+            foreach (string name in new[] { "button1", "button3", "radioButton1", "radioButton2", "label3", "imgVideo", "RichTextBox1", "panel4" })
+            {
+                Assert.True(window.ClientRectangle.Contains(Find<Control>(window, name).Bounds), name + " " + Find<Control>(window, name).Bounds + " outside " + window.ClientRectangle);
+            }
+            Assert.False(Find<Control>(window, "panel4").Bounds.IntersectsWith(Rectangle.Union(Find<Control>(window, "radioButton1").Bounds, Find<Control>(window, "radioButton2").Bounds)));
 
             ((ComboBox)window.Controls.Find("comboSourceLang", true)[0]).SelectedIndex = 17;
             Assert.Equal("sv_se", window.asrLang);
